@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RotateSample : MonoBehaviour {
+    void Start() {
+		// iTween RotateBy counts in full turns, so 0.25 is a quarter turn on x.
+		iTween.RotateBy(gameObject, iTween.Hash("x", .25, "easeType", "easeInOutBack", "loopType", "pingPong","delay",.4));
+	}
+		
+}
