@@ -86,6 +86,7 @@ public class MyAdsManager : MonoBehaviour {
 		if (MyAdsManager.numAdsShow < 4) {
 			if (interstitial.IsLoaded ()) {
 				interstitial.Show ();
+				numAdsShow++;
 			}
 		} 
 	}
