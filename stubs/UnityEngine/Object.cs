@@ -90,9 +90,13 @@ namespace UnityEngine
 			if (was != activeInHierarchy) Host.ActivationChanged(this, !was);
 		}
 
-		public T AddComponent<T>() where T : Component, new()
+		/// <summary>As Unity, a script with no parameterless constructor is made without running its own constructors.</summary>
+		public T AddComponent<T>() where T : Component
 		{
-			T c = new T();
+			T c = (T)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(typeof(T));
+			Type b = typeof(T);
+			while (b.GetConstructor(Type.EmptyTypes) == null) b = b.BaseType;
+			b.GetConstructor(Type.EmptyTypes).Invoke(c, null);
 			Attach(c);
 			Host.Added(c);
 			return c;
