@@ -149,6 +149,7 @@ public class Lv2_GM_Action : MonoBehaviour
 		// Stirring is armed only after both moves end, 1.0s in total, so the player cannot drag
 		// the whisk mid-animation.
 		va_cham_khuay_bot.GetComponent<Collider2D>().enabled = true;
+		khuay_bot.GetComponent<Collider2D>().enabled = true;
 		khuay_bot.GetComponent<Lv2_KeoObj>().enabled = true;
 		helpKhuayBot.SetActive(true);
 	}
