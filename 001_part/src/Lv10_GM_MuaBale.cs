@@ -76,7 +76,7 @@ public class Lv10_GM_MuaBale : MonoBehaviour
         }
         // A wrong pick, or any pick during a dance, only plays the negative reaction; the chosen
         // dance's sound still starts.
-        if (stt == num_mua[num] && isNhay)
+        if (isNhay && stt == num_mua[num])
         {
             StartCoroutine(_nhanVatNhay());
         }
