@@ -41,7 +41,6 @@ namespace UnityEngine
 	public class Rigidbody2D : Component
 	{
 		public bool isKinematic;
-		public float gravityScale = 1f;
 	}
 
 	public static class Physics2D
@@ -88,7 +87,6 @@ namespace UnityEngine
 		/// <summary>The last trigger set, for the host to read.</summary>
 		public string trigger;
 		public void SetTrigger(string name) { trigger = name; }
-		public void Play(string stateName) { trigger = stateName; }
 	}
 
 	public class Animation : Behaviour
@@ -127,8 +125,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, mute, playOnAwake;
-		public float volume = 1f;
+		public bool loop, mute;
 		double endsAt;
 		bool started;
 		/// <summary>Every clip this source played, in order, for the host to read.</summary>
@@ -169,10 +166,8 @@ namespace UnityEngine.UI
 		{
 			List<Action> listeners = new List<Action>();
 			public void AddListener(Action call) { listeners.Add(call); }
-			public void RemoveAllListeners() { listeners.Clear(); }
 			public void Invoke() { foreach (Action a in listeners.ToList()) a(); }
 		}
-		public bool interactable = true;
 		public ButtonClickedEvent onClick = new ButtonClickedEvent();
 	}
 }

@@ -36,9 +36,6 @@ namespace UnityEngine
 		internal BehaviourState engine = new BehaviourState();
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName) { return Host.Call(this, methodName, null) as Coroutine; }
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopCoroutine(string methodName) { StopAllCoroutines(); }
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in engine.coroutines) c.done = true;
@@ -49,8 +46,5 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { engine.invokes.Clear(); }
 		public void CancelInvoke(string methodName) { engine.invokes.RemoveAll(i => i.method == methodName); }
-		public bool IsInvoking(string methodName) { return engine.invokes.Exists(i => i.method == methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -23,13 +23,11 @@ namespace UnityEngine
 	{
 		public Vector2 position;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Input
 	{
 		public static Touch[] touches { get { return Host.touches.ToArray(); } }
-		public static int touchCount { get { return Host.touches.Count; } }
 		public static Vector3 mousePosition { get { return Host.touches.Count > 0 ? (Vector3)Host.touches[0].position : Vector3.zero; } }
 		public static bool GetKeyDown(KeyCode key) { return Host.keysDown.Contains(key); }
 	}
@@ -44,7 +42,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
-		public bool orthographic = true;
 		float? fixedAspect;
 		public float aspect { get { return fixedAspect ?? (float)Screen.width / Screen.height; } set { fixedAspect = value; } }
 
@@ -114,7 +111,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogError(object message) { Console.Error.WriteLine(message); }
 	}
 
 	public static class GUILayout
