@@ -20,7 +20,7 @@ public class Level10Tests : Lv8to10Scene
 		g.backgournd = bg = Prop("background", "lv10_background_sk");
 		g.den_trai = denTrai = Prop("den_trai", "lv10_den_trai");
 		g.den_phai = denPhai = Prop("den_phai", "lv10_den_phai");
-		g.trans_rem = g.trans_background = g.trans_den = T(5f, 3f);
+		g.trans_rem = g.trans_background = g.trans_den = Pt(5f, 3f);
 		g.nen = Objs("nen", 3); g.rem = Objs("rem", 3); g.background = Objs("bg", 3); g.den = Objs("den", 3);
 		g.objScroll = Make<ScrollSnap>("scroll");
 		g.objUI = menu = Obj("objUI", -222f, 0f);
@@ -47,7 +47,7 @@ public class Level10Tests : Lv8to10Scene
 		show.trans_ban_nv = Ts(2);
 		show.bo_hoa = boHoa = Prop("bo_hoa", "lv10_bo_hoa");
 		show.phao_giay = phao = Prop("phao_giay", "lv10_phao_hoa");
-		show.trans_bo_hoa = show.trans_phao_giay = T(5f, 3f);
+		show.trans_bo_hoa = show.trans_phao_giay = Pt(5f, 3f);
 		Ready(show).tinh_diem.fillAmount = 0f;
 	}
 

@@ -1,71 +1,5 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
-
-/// <summary>The host's part shared by the level scenes: the services every level holds and small object builders.</summary>
-public abstract class LevelScene : Scene
-{
-	protected GameObject finish;
-
-	/// <summary>AudioManager (six clips per group), GM_Particle (three effects) and GM_Complete_Level with its hidden finish box.</summary>
-	protected void Services()
-	{
-		AudioManager am = Make<AudioManager>("AudioManager");
-		am.ui = am.effect = am.done = Enumerable.Range(0, 6).Select(i => Clip(0.5f)).ToArray();
-		am.hoan_thanh = am.khen = am.che = new[] { Clip(0.5f) };
-		GM_Particle fx = Make<GM_Particle>("GM_Particle");
-		fx.particles = Gos(3);
-		foreach (GameObject p in fx.particles) Host.AddResource("fx/" + p.name, p); // prefabs: out of the world
-		finish = Make<GM_Complete_Level>("GM_Complete_Level").boxFinish = new GameObject("boxFinish");
-		finish.SetActive(false);
-	}
-
-	protected static AudioClip Clip(float seconds) { return AudioClip.Create("clip", (int)(seconds * 44100), 1, 44100, false); }
-	protected static GameObject[] Gos(int n) { return Enumerable.Range(0, n).Select(i => new GameObject("go" + i)).ToArray(); }
-	protected static Transform[] Ts(int n) { return Gos(n).Select(g => g.transform).ToArray(); }
-	protected static Transform Pt(float x, float y)
-	{
-		Transform t = new GameObject("pt").transform;
-		t.position = new Vector3(x, y, 0f);
-		return t;
-	}
-
-	/// <summary>A tapped or dragged item carrying T (filled): trigger box, body, sprite and a stopped Animator, tagged for its target.</summary>
-	protected static T Item<T>(string name, float x, float y, Transform parent = null, string tag = "Untagged", bool script = true, bool box = true) where T : Behaviour, new()
-	{
-		GameObject go = new GameObject(name) { tag = tag };
-		go.transform.SetParent(parent);
-		go.transform.position = new Vector3(x, y, 0f);
-		go.AddComponent<BoxCollider2D>().isTrigger = true;
-		go.GetComponent<Collider2D>().enabled = box;
-		go.AddComponent<Rigidbody2D>();
-		go.AddComponent<SpriteRenderer>();
-		go.AddComponent<Animator>().enabled = false;
-		T t = Fill(go.AddComponent<T>());
-		t.enabled = script;
-		return t;
-	}
-
-	/// <summary>A drop target carrying T (filled): a trigger box and no body.</summary>
-	protected static T Target<T>(string name, float x, float y, Transform parent = null, bool active = false, bool box = true) where T : Component, new()
-	{
-		GameObject go = new GameObject(name);
-		go.transform.SetParent(parent);
-		go.transform.position = new Vector3(x, y, 0f);
-		go.AddComponent<BoxCollider2D>().isTrigger = true;
-		go.GetComponent<Collider2D>().enabled = box;
-		T t = Fill(go.AddComponent<T>());
-		go.SetActive(active);
-		return t;
-	}
-
-	protected static T Gm<T>(Transform parent) where T : Component, new()
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.transform.SetParent(parent);
-		return go.AddComponent<T>();
-	}
-}
 
 public class Level1Tests : LevelScene
 {
@@ -75,9 +9,8 @@ public class Level1Tests : LevelScene
 	[Fact]
 	public void Level1_PlaysTheMorningFromTheClockToComplete()
 	{
-		Services();
 		Lv1_NhanVat nv = Make<Lv1_NhanVat>("nhan_vat", 3f, 2f);
-		nv.gameObject.AddComponent<Animator>().runtimeAnimatorController.animationClips = new[] { new AnimationClip { length = 1f } };
+		Talker(nv.gameObject);
 		GameObject canh0 = new GameObject("Canh_0"), canh1 = new GameObject("Canh_1"), canh2 = new GameObject("Canh_2");
 		canh1.SetActive(false);
 		canh2.SetActive(false);
@@ -225,10 +158,9 @@ public class Level1Tests : LevelScene
 		Run(3.5f);
 		Drag(uniform.gameObject, Face);
 		Run(2.5f);
-		Assert.False(finish.activeSelf);
+		Assert.False(boxFinish.activeSelf);
 		Drag(toner.gameObject, Face);
 		Run(6f);
-		Assert.True(finish.activeSelf);
-		Assert.Empty(Host.errors);
+		AssertCompleted();
 	}
 }

@@ -20,7 +20,6 @@ public class Level2Tests : LevelScene
 	/// <summary>The level 2 scene: character, fridge with six items and their slots, the cooking props and targets.</summary>
 	void Build()
 	{
-		Services();
 		Lv2_NhanVat nv = Make<Lv2_NhanVat>("nhan_vat", 7f, 1f);
 		nv.gameObject.AddComponent<SkeletonAnimation>();
 		nv.gameObject.AddComponent<AudioSource>().clip = Clip(1f);
@@ -166,11 +165,10 @@ public class Level2Tests : LevelScene
 		Run(4.5f);
 		Drag(straw.gameObject, Bowl);
 		Run(4.5f);
-		Assert.False(finish.activeSelf);
+		Assert.False(boxFinish.activeSelf);
 		Drag(cake.gameObject, Bowl);            // fed to the character
 		Run(2.5f);
-		Assert.True(finish.activeSelf);
-		Assert.Empty(Host.errors);
+		AssertCompleted();
 	}
 
 	[Fact]

@@ -4,39 +4,8 @@ using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using Xunit;
 
-/// <summary>What the scenes of levels 3 to 5 hold besides the level: AudioManager, GM_Particle and GM_Complete_Level.</summary>
-public abstract class Lv345Scene : Scene
-{
-	protected GameObject boxFinish = new GameObject("BoxFinish");
-
-	protected Lv345Scene()
-	{
-		AudioManager audio = Make<AudioManager>("AudioManager");
-		audio.ui = Clips("ui", 6);
-		audio.effect = Clips("effect", 4);
-		audio.done = Clips("done", 1);
-		audio.hoan_thanh = audio.khen = audio.che = Clips("giong_noi", 1);
-		Make<GM_Particle>("GM_Particle").particles = Objs("particle", 3, true);
-		boxFinish.SetActive(false);
-		Make<GM_Complete_Level>("GM_Complete_Level").boxFinish = boxFinish;
-	}
-
-	protected static AudioClip Clip(string name) { return AudioClip.Create(name, 44100, 1, 44100, false); }
-	protected static AudioClip[] Clips(string name, int n) { return Enumerable.Range(0, n).Select(i => Clip(name + i)).ToArray(); }
-	protected static GameObject[] Objs(string name, int n, bool active)
-	{
-		return Enumerable.Range(0, n).Select(i => { GameObject g = new GameObject(name + i); g.SetActive(active); return g; }).ToArray();
-	}
-	protected static Transform At(float x, float y)
-	{
-		Transform t = new GameObject("at").transform;
-		t.position = new Vector3(x, y, 0f);
-		return t;
-	}
-}
-
 /// <summary>Level 3 (dress-up): clothes from the scroll lists, comb, perfume and the bag, then the tick.</summary>
-public class Level3Tests : Lv345Scene
+public class Level3Tests : LevelScene
 {
 	GameObject tick, comb, perfume, bag;
 	GameObject[] category = new GameObject[4], done = new GameObject[4];
@@ -60,9 +29,9 @@ public class Level3Tests : Lv345Scene
 	public Level3Tests()
 	{
 		Lv3_NhanVat nv = Make<Lv3_NhanVat>("nhan_vat");
-		nv.clip = Clips("noi", 2);
+		nv.clip = Clips(2);
 		nv.gameObject.AddComponent<AudioSource>();
-		nv.gameObject.AddComponent<Animator>().runtimeAnimatorController.animationClips = new[] { new AnimationClip { length = 1f } };
+		Talker(nv.gameObject);
 		GameObject objUI = new GameObject("objUI"), body = nv.gameObject;
 		tick = Touchable<Lv3_Button_Complete>("tick_done", 7f, 4f).gameObject;
 		tick.SetActive(false);
@@ -76,16 +45,16 @@ public class Level3Tests : Lv345Scene
 		ui.nhan_vat = body;
 		Fill(ui);
 		ui.UI_Scroll = Enumerable.Range(0, 4).Select(i => Make<ScrollSnap>("scroll" + i).gameObject).ToArray();
-		ui.Obj_Item = Objs("obj_item", 4, true);
+		ui.Obj_Item = Gos(4);
 		ui.Icon = Enumerable.Range(0, 4).Select(i => Make<RawImage>("icon" + i)).ToArray();
 		gmUI = Make<Lv3_GM_UI>("GM_UI");
 		gmUI.nhan_vat = body;
-		gmUI.particle = Objs("particle", 5, true);
+		gmUI.particle = Gos(5);
 		gmUI.gmItem = new Lv3_GM_Item[5];
 		for (int t = 0; t < 5; t++)
 		{
 			Lv3_GM_Item g = new GameObject("gm_item" + t).AddComponent<Lv3_GM_Item>();
-			g.item = Objs("do_" + t + "_", 3, false);
+			g.item = Gos(3, false);
 			g.item[0].SetActive(true);
 			g.prefab = new[] { "do_" + t + "_0", "do_" + t + "_1", "do_" + t + "_2" };
 			foreach (string p in g.prefab) Host.AddResource("Lv_3/" + p, new GameObject(p));
@@ -107,7 +76,7 @@ public class Level3Tests : Lv345Scene
 			}
 		}
 		ui.ButonDone = done;
-		gmUI.tick_done = done.Concat(Objs("done", 1, false)).ToArray();
+		gmUI.tick_done = done.Concat(Gos(1, false)).ToArray();
 		Fill(gmUI);
 
 		popupComb = Make<Lv3_PopupChaiLuoc>("popup_chai_luoc");
@@ -211,8 +180,7 @@ public class Level3Tests : Lv345Scene
 		Assert.True(popupBag.tui_xach.activeSelf);
 		Assert.False(boxFinish.activeSelf);
 		Tap(tick);
-		Assert.True(boxFinish.activeSelf);
-		Assert.Empty(Host.errors);
+		AssertCompleted();
 	}
 
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Level 4 (bus and school): into the bus, off at school, the letter, the form, the coffee.</summary>
-public class Level4Tests : Lv345Scene
+public class Level4Tests : LevelScene
 {
 	[Fact]
 	public void BusLetterFormPenPhotoAndCoffee_CompleteTheLevel()
@@ -13,7 +13,7 @@ public class Level4Tests : Lv345Scene
 		kid.tag = "lv4_nhan_vat";
 		kid.enabled = false;
 		Lv4_XeBuzz bus = Touchable<Lv4_XeBuzz>("xe_buzz", 12f, 0f);
-		bus.gameObject.AddComponent<AudioSource>().clip = Clip("noi");
+		bus.gameObject.AddComponent<AudioSource>().clip = Clip();
 		bus.GetComponent<Collider2D>().enabled = false;
 		Lv4_VaChamXe door = Touchable<Lv4_VaChamXe>("va_cham_xe", 12f, 0f);
 		door.gameObject.AddComponent<Rigidbody2D>().isKinematic = true;
@@ -25,13 +25,13 @@ public class Level4Tests : Lv345Scene
 		bus.va_cham_xe = door.gameObject;
 		bus.Canh_1 = canh1;
 		bus.Canh_2 = canh2;
-		bus.trans_xe_1 = At(2f, 0f);
+		bus.trans_xe_1 = Pt(2f, 0f);
 		Fill(bus);
 
 		Lv4_NhanVat pupil = Make<Lv4_NhanVat>("nhan_vat_2", -3f, 2f);
 		pupil.gameObject.AddComponent<Animator>();
 		pupil.gameObject.AddComponent<AudioSource>();
-		pupil.clip = Clips("doi_thoai", 3);
+		pupil.clip = Clips(3);
 		Lv4_VaChamLaThu teacher = Fill(Touchable<Lv4_VaChamLaThu>("co_giao", 4f, 1f));
 		teacher.gameObject.AddComponent<Rigidbody2D>().isKinematic = true;
 		pupil.co_giao = teacher.gameObject.AddComponent<SkeletonAnimation>();
@@ -47,10 +47,10 @@ public class Level4Tests : Lv345Scene
 		Lv4_ButViet pen = Fill(Touchable<Lv4_ButViet>("but_viet", 8f, -4f));
 		pen.GetComponent<Collider2D>().enabled = false;
 		pen.gameObject.SetActive(false);
-		pen.chu_ky_done = Objs("chu_ky", 2, false);
+		pen.chu_ky_done = Gos(2, false);
 		pen.cur_image = new[] { Make<Image>("ky_0"), Make<Image>("ky_1") };
-		pen.trans_start = new[] { At(-2f, 0f), At(-2f, -1f) };
-		pen.trans_move = new[] { At(1f, 0f), At(1f, -1f) };
+		pen.trans_start = new[] { Pt(-2f, 0f), Pt(-2f, -1f) };
+		pen.trans_move = new[] { Pt(1f, 0f), Pt(1f, -1f) };
 		Lv4_Button_DanAnh photo = Fill(Touchable<Lv4_Button_DanAnh>("anh_the", 8f, 4f));
 		photo.gameObject.AddComponent<Animation>();
 		photo.gameObject.SetActive(false);
@@ -64,9 +64,9 @@ public class Level4Tests : Lv345Scene
 		popup.but_viet = pen.gameObject;
 		popup.anh_the = photo.gameObject;
 		popup.ly_ca_fe = cup.gameObject;
-		popup.trans_but_viet = At(-3f, -3f);
-		popup.trans_anh_the = At(3f, -3f);
-		popup.particle_done = Objs("particle_done", 2, false);
+		popup.trans_but_viet = Pt(-3f, -3f);
+		popup.trans_anh_the = Pt(3f, -3f);
+		popup.particle_done = Gos(2, false);
 		Fill(popup);
 		popup.ho_so_tren_ban.SetActive(false);
 		foreach (Component c in new Component[] { pupil, teacher, letter, form, popup, pen, photo, cup, drink })
@@ -107,7 +107,6 @@ public class Level4Tests : Lv345Scene
 		Assert.Equal("noi", pupil.GetComponent<Animator>().trigger);
 		Assert.False(boxFinish.activeSelf);
 		Run(1f);
-		Assert.True(boxFinish.activeSelf);
-		Assert.Empty(Host.errors);
+		AssertCompleted();
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Level 5 (packing): the pen on the list, then the nine items in the dialog's order.</summary>
-public class Level5Tests : Lv345Scene
+public class Level5Tests : LevelScene
 {
 	Lv5_GM_Game gm;
 	Lv5_ButViet pen;
@@ -13,9 +13,9 @@ public class Level5Tests : Lv345Scene
 	public Level5Tests()
 	{
 		gm = Fill(Make<Lv5_GM_Game>("GM_Game"));
-		gm.gameObject.AddComponent<AudioSource>().clip = Clip("noi");
-		gm.item_dialog = Objs("item_dialog", 9, false);
-		gm.tick = Objs("tick", 5, false);
+		gm.gameObject.AddComponent<AudioSource>().clip = Clip();
+		gm.item_dialog = Gos(9, false);
+		gm.tick = Gos(5, false);
 		bag = Fill(Touchable<Lv5_VaChamTui>("tui", 0f, 3f));
 		bag.GetComponent<Collider2D>().enabled = false;
 		bag.gameObject.AddComponent<Rigidbody2D>().isKinematic = true;
@@ -33,10 +33,10 @@ public class Level5Tests : Lv345Scene
 		pen.gameObject.SetActive(false);
 		list.but_viet = pen.gameObject;
 		list.trans_but_viet.position = new Vector3(-4f, 1f, 0f);
-		pen.chu_ky_done = Objs("chu_ky", 2, false);
+		pen.chu_ky_done = Gos(2, false);
 		pen.cur_image = new[] { Make<Image>("ky_0"), Make<Image>("ky_1") };
-		pen.trans_start = new[] { At(-4f, 1f), At(-4f, 0f) };
-		pen.trans_move = new[] { At(-1f, 1f), At(-1f, 0f) };
+		pen.trans_start = new[] { Pt(-4f, 1f), Pt(-4f, 0f) };
+		pen.trans_move = new[] { Pt(-1f, 1f), Pt(-1f, 0f) };
 		foreach (Image im in pen.cur_image) im.fillAmount = 0f;
 		Run(0.1f);
 	}
@@ -65,8 +65,7 @@ public class Level5Tests : Lv345Scene
 			Assert.True(items[i] == null);
 		}
 		Assert.True(gm.tick[4].activeSelf);
-		Assert.True(boxFinish.activeSelf);
-		Assert.Empty(Host.errors);
+		AssertCompleted();
 	}
 
 	[Fact]

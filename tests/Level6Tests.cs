@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Level 6: the school exercise, then the ambulance, played by taps and drags from Lv6_GM_Game.Start.</summary>
-public class Level6Tests : Scene
+public class Level6Tests : LevelScene
 {
 	readonly Lv6_GM_Game gm;
 	readonly Lv6_Button_DauDia player;
@@ -11,14 +11,7 @@ public class Level6Tests : Scene
 	readonly Lv6_VaChamKhayDia tray;
 	readonly Lv6_Button_NhanVat child;
 	readonly Lv6_XeCuuThuong ambulance;
-	readonly GameObject school, finish;
-
-	static AudioClip[] Clips(int n, float seconds = 1f)
-	{
-		AudioClip[] c = new AudioClip[n];
-		for (int i = 0; i < n; i++) c[i] = AudioClip.Create("clip" + i, (int)(44100 * seconds), 1, 44100, false);
-		return c;
-	}
+	readonly GameObject school;
 
 	static T Shut<T>(T button) where T : Component
 	{
@@ -28,12 +21,6 @@ public class Level6Tests : Scene
 
 	public Level6Tests()
 	{
-		AudioManager am = Make<AudioManager>("AudioManager");
-		am.ui = Clips(6); am.effect = Clips(3); am.done = Clips(1); am.hoan_thanh = Clips(1);
-		Make<GM_Particle>("GM_Particle").particles = new[] { new GameObject("p0"), new GameObject("p1") };
-		finish = Make<GM_Complete_Level>("GM_Complete_Level").boxFinish = new GameObject("boxFinish");
-		finish.SetActive(false);
-
 		// The school scene: the child and the disc player wait with their colliders off.
 		school = new GameObject("CanhTruongMua");
 		child = Shut(Touchable<Lv6_Button_NhanVat>("nhan_vat", 0f, 0f));
@@ -106,8 +93,7 @@ public class Level6Tests : Scene
 		foreach (float s in steps) { Tap(child.gameObject); Run(s); }
 		Tap(ambulance.gameObject);
 		Run(10.1f);
-		Assert.True(finish.activeSelf);
-		Assert.Empty(Host.errors);
+		AssertCompleted();
 	}
 
 	[Fact]

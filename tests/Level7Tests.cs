@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Level 7: the hospital, played by taps and drags from Lv7_NhanVat.Start.</summary>
-public class Level7Tests : Scene
+public class Level7Tests : LevelScene
 {
 	readonly List<Component> made = new List<Component>();
 	readonly Lv7_KeoNhip nhip;
@@ -29,29 +29,7 @@ public class Level7Tests : Scene
 	readonly Lv7_VaChamDoPhaChe beaker;
 	readonly Lv7_Button_OngNghiem tube;
 	readonly Lv7_Button_UongThuoc cup;
-	readonly GameObject finish;
 	static readonly Vector3 up = new Vector3(0f, 1f, 0f);
-
-	static AudioClip[] Clips(int n, float seconds = 1f)
-	{
-		AudioClip[] c = new AudioClip[n];
-		for (int i = 0; i < n; i++) c[i] = AudioClip.Create("clip" + i, (int)(44100 * seconds), 1, 44100, false);
-		return c;
-	}
-
-	static Transform P(float x, float y)
-	{
-		Transform t = new GameObject("p").transform;
-		t.position = new Vector3(x, y, 0f);
-		return t;
-	}
-
-	static GameObject[] Objs(int n, bool active = false)
-	{
-		GameObject[] g = new GameObject[n];
-		for (int i = 0; i < n; i++) { g[i] = new GameObject("o" + i); g[i].SetActive(active); }
-		return g;
-	}
 
 	/// <summary>A touchable object carrying T, tagged, with a kinematic body if it is a tool; filled once the scene is built.</summary>
 	T Item<T>(string name, float x, float y, string tag = "Untagged", bool body = false, bool on = true) where T : Behaviour, new()
@@ -80,17 +58,10 @@ public class Level7Tests : Scene
 
 	public Level7Tests()
 	{
-		AudioManager am = Make<AudioManager>("AudioManager");
-		am.ui = Clips(6); am.effect = Clips(7); am.done = Clips(1); am.hoan_thanh = Clips(1);
-		Make<GM_Particle>("GM_Particle").particles = new[] { new GameObject("p0"), new GameObject("p1") };
-		finish = Make<GM_Complete_Level>("GM_Complete_Level").boxFinish = new GameObject("boxFinish");
-		finish.SetActive(false);
-
 		// The patient speaks its clip first; its controller's first clip times each reaction.
 		Lv7_NhanVat nv = Make<Lv7_NhanVat>("nhan_vat", 0f, -4f);
-		Animator anim = nv.gameObject.AddComponent<Animator>();
-		anim.runtimeAnimatorController.animationClips = new[] { new AnimationClip { length = 1f } };
-		nv.gameObject.AddComponent<AudioSource>().clip = Clips(1, 2f)[0];
+		Animator anim = Talker(nv.gameObject);
+		nv.gameObject.AddComponent<AudioSource>().clip = Clip(2f);
 		Lv7_GM_Game gm = Make<Lv7_GM_Game>("GM_Game");
 		gm.nhan_vat = nv.gameObject;
 
@@ -98,22 +69,22 @@ public class Level7Tests : Scene
 		nhip = Item<Lv7_KeoNhip>("nhip", 0f, 7f, on: false);
 		tip = Tip<Lv7_Col_Nhip>(nhip, "dau_nhip", "lv7_nhip");
 		tip.gameObject.AddComponent<Rigidbody2D>().isKinematic = true;
-		nhip.colNhip = tip; tip.nhip = nhip; tip.helpItem = Objs(3); tip.mieng_go = Objs(1)[0];
+		nhip.colNhip = tip; tip.nhip = nhip; tip.helpItem = Gos(3, false); tip.mieng_go = Gos(1, false)[0];
 		dish = Item<Lv7_VaChamDia>("dia_to", 9.5f, 0f);
-		dish.nhip = nhip.gameObject; dish.go_tren_dia = Objs(3);
+		dish.nhip = nhip.gameObject; dish.go_tren_dia = Gos(3, false);
 		for (int i = 0; i < 3; i++) (splinters[i] = Item<Lv7_VaChamNhip>("go", -6f + 2 * i, -2f)).stt = i;
-		gm.nhip = nhip.gameObject; gm.trans_nhip_origin = P(0f, 3f);
-		gm.dia_to = dish.gameObject; gm.trans_dia_to = P(6f, 0f);
+		gm.nhip = nhip.gameObject; gm.trans_nhip_origin = Pt(0f, 3f);
+		gm.dia_to = dish.gameObject; gm.trans_dia_to = Pt(6f, 0f);
 		// 2-3. The paper, then the X-ray.
 		gm.giay = (paper = Shut(Item<Lv7_Button_CoiGiay>("giay", 4f, 3f))).gameObject;
 		xray = Item<Lv7_KeoMayXQuang>("may_xquang", -6f, 7f, "lv7_xquang", true, false);
-		gm.may_xquang = xray.gameObject; gm.trans_may_xquang = P(-6f, 3f);
+		gm.may_xquang = xray.gameObject; gm.trans_may_xquang = Pt(-6f, 3f);
 		xrayTarget = Item<Lv7_VaChamMayXQuang>("vc_xquang", -3f, 0f);
-		xrayTarget.nhan_vat = anim; xrayTarget.anh_chan_gay = Objs(2, true);
+		xrayTarget.nhan_vat = anim; xrayTarget.anh_chan_gay = Gos(2);
 		// 4. Cotton and its spots.
 		cotton = Item<Lv7_KeoKhanLau>("bong_con", -2f, 7f, "lv7_khan_lau", true, false);
-		cotton.helpAction = Objs(3);
-		gm.bong_con = cotton.gameObject; gm.trans_bong_con = P(-2f, 4f);
+		cotton.helpAction = Gos(3, false);
+		gm.bong_con = cotton.gameObject; gm.trans_bong_con = Pt(-2f, 4f);
 		for (int i = 0; i < 3; i++)
 		{
 			Lv7_VaChamKhanLau s = spots[i] = Item<Lv7_VaChamKhanLau>("vet_ban", -1f + 2 * i, 0f);
@@ -123,18 +94,18 @@ public class Level7Tests : Scene
 		spray = Item<Lv7_KeoLoThuoc>("boi_thuoc", -6f, 7f, body: true, on: false);
 		Animator nozzle = Tip<Animator>(spray, "lo_thuoc", "lv7_lo_thuoc");
 		Lv7_LoThuoc lo = spray.gameObject.AddComponent<Lv7_LoThuoc>();
-		lo.LoThuocObj = spray.gameObject; lo.lo_thuoc = nozzle.gameObject; lo.helpAction = Objs(3);
+		lo.LoThuocObj = spray.gameObject; lo.lo_thuoc = nozzle.gameObject; lo.helpAction = Gos(3, false);
 		made.Add(lo);
-		gm.boi_thuoc = spray.gameObject; gm.trans_boi_thuoc = lo.trans_lo_thuoc = P(-6f, 3f);
+		gm.boi_thuoc = spray.gameObject; gm.trans_boi_thuoc = lo.trans_lo_thuoc = Pt(-6f, 3f);
 		for (int i = 0; i < 3; i++)
 		{
 			Lv7_VaChamLoThuoc s = sprayed[i] = Item<Lv7_VaChamLoThuoc>("vet_nut", -4f + 2 * i, -2f);
-			s.stt = i; s.trans_move = P(s.transform.position.x, -0.5f);
+			s.stt = i; s.trans_move = Pt(s.transform.position.x, -0.5f);
 		}
 		// 6. The roll, its target, and the bandage popup.
 		roll = Item<Lv7_KeoBangChan>("cuon_bang", 2f, 7f, "lv7_cuon_bang", true, false);
 		roll.gameObject.AddComponent<Animation>();
-		gm.cuon_bang = roll.gameObject; gm.trans_cuon_bang = P(2f, 4f);
+		gm.cuon_bang = roll.gameObject; gm.trans_cuon_bang = Pt(2f, 4f);
 		Lv7_Popup_BangChan pb = Make<Lv7_Popup_BangChan>("popup_bangchan");
 		made.Add(pb);
 		rollTarget = Item<Lv7_VaChamCuonBang>("vc_cuon_bang", 5f, 2f);
@@ -142,18 +113,18 @@ public class Level7Tests : Scene
 		pb.bang_chan = (bandage = Item<Lv7_KeoBangChan>("bang_chan", 0f, 7f, "lv7_bangchan", on: false)).gameObject;
 		bandage.gameObject.AddComponent<Animation>();
 		pb.vc_bangchan = (leg = Item<Lv7_VaChamBangChan>("vc_bangchan", 1f, -3f)).gameObject;
-		leg.trans_move = leg.transform; pb.trans_bangchan = P(0f, 4f);
+		leg.trans_move = leg.transform; pb.trans_bangchan = Pt(0f, 4f);
 		// 7. The thermometer with its tip, and the forehead.
 		thermometer = Item<Lv7_KeoNhietKe>("nhiet_ke", 4f, 7f, body: true, on: false);
 		thermometer.gameObject.AddComponent<Animator>().enabled = false;
 		Tip<Animator>(thermometer, "dau_nhiet_ke", "lv7_nhiet_ke");
-		gm.nhiet_ke = thermometer.gameObject; gm.trans_nhiet_ke = P(4f, 4f);
+		gm.nhiet_ke = thermometer.gameObject; gm.trans_nhiet_ke = Pt(4f, 4f);
 		forehead = Item<Lv7_VaChamNhietKe>("vc_nhiet_ke", -3f, 1f);
-		forehead.trans_move = P(-3f, 2f);
-		forehead.giot_nuoc = Objs(3);
+		forehead.trans_move = Pt(-3f, 2f);
+		forehead.giot_nuoc = Gos(3, false);
 		// 8. The towel and the drops it wipes.
 		towel = Item<Lv7_KeoKhan>("khan_lau", -4f, 7f, "lv7_khan_lau", true, false);
-		gm.khan_lau = towel.gameObject; gm.trans_khan_lau = P(-4f, 4f);
+		gm.khan_lau = towel.gameObject; gm.trans_khan_lau = Pt(-4f, 4f);
 		drops = Item<Lv7_VaChamGiotNuoc>("vc_giot_nuoc", -7.5f, 1f);
 		drops.objHihe = forehead.giot_nuoc;
 		foreach (GameObject d in drops.objHihe) d.AddComponent<SpriteRenderer>();
@@ -163,18 +134,18 @@ public class Level7Tests : Scene
 		syrup = Shut(Item<Lv7_Button_LoSiro>("lo_siro", 8f, -2f));
 		syrup.gameObject.AddComponent<Animation>();
 		syrup.popup_phache = pp.gameObject; gm.lo_siro = syrup.gameObject;
-		pp.help_keo_do_pha_che = Objs(3); pp.item = new GameObject[3];
+		pp.help_keo_do_pha_che = Gos(3, false); pp.item = new GameObject[3];
 		for (int i = 0; i < 3; i++)
 		{
 			items[i] = Item<Lv7_KeoDoPhaChe>("do_pha_che", -2f + 2 * i, 2f, "lv7_do_pha_che", on: false);
 			items[i].stt = i; pp.item[i] = items[i].gameObject;
 		}
 		pp.vc_binh_nghiem = (beaker = Item<Lv7_VaChamDoPhaChe>("vc_binh_nghiem", 0f, -0.5f)).gameObject;
-		beaker.trans_up = P(0f, 0.5f); beaker.trans_down = beaker.transform;
-		beaker.trans_mat_ong_origin = items[2].transform; beaker.trans_mat_ong_move = P(1f, 0.5f);
+		beaker.trans_up = Pt(0f, 0.5f); beaker.trans_down = beaker.transform;
+		beaker.trans_mat_ong_origin = items[2].transform; beaker.trans_mat_ong_move = Pt(1f, 0.5f);
 		tube = Shut(Item<Lv7_Button_OngNghiem>("ong_nghiem", 4f, -2f, on: false));
 		tube.gameObject.AddComponent<Animator>().enabled = false;
-		tube.trans_binh = P(4f, -1f); tube.trans_binh_move = P(3f, 0f); tube.trans_coc = P(5f, -1f);
+		tube.trans_binh = Pt(4f, -1f); tube.trans_binh_move = Pt(3f, 0f); tube.trans_coc = Pt(5f, -1f);
 		beaker.ong_nghiem = tube.gameObject;
 		cup = Shut(Item<Lv7_Button_UongThuoc>("coc", 6f, 1f));
 		tube.coc = new[] { new GameObject("coc_rong"), cup.gameObject };
@@ -228,8 +199,7 @@ public class Level7Tests : Scene
 		Run(5.9f);
 		Tap(cup.gameObject);
 		Run(3.9f);
-		Assert.True(finish.activeSelf);
-		Assert.Empty(Host.errors);
+		AssertCompleted();
 	}
 
 	[Fact]

@@ -6,32 +6,11 @@ using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using Xunit;
 
-/// <summary>Scene parts shared by the level 8, 9 and 10 tests: the level's AudioManager, GM_Particle and GM_Complete_Level, and small builders.</summary>
-public abstract class Lv8to10Scene : Scene
+/// <summary>Builders shared by the level 8, 9 and 10 tests.</summary>
+public abstract class Lv8to10Scene : LevelScene
 {
-	protected AudioManager sound;
-	protected GameObject boxFinish;
 	/// <summary>Objects made by Obj go under it while set (a group the scene shows later).</summary>
 	protected Transform under;
-
-	protected Lv8to10Scene()
-	{
-		sound = Make<AudioManager>("AudioManager");
-		sound.ui = Clips(6); sound.effect = Clips(6); sound.done = Clips(1);
-		sound.hoan_thanh = Clips(1); sound.khen = Clips(1); sound.che = Clips(1);
-		GM_Particle p = Make<GM_Particle>("GM_Particle");
-		p.particles = new GameObject[6];
-		for (int i = 0; i < 6; i++) Host.AddResource("particle" + i, p.particles[i] = new GameObject("particle" + i));
-		boxFinish = new GameObject("boxFinish");
-		boxFinish.SetActive(false);
-		Make<GM_Complete_Level>("GM_Complete_Level").boxFinish = boxFinish;
-	}
-
-	protected static AudioClip Clip(float seconds = 0.5f) { return AudioClip.Create("clip", (int)(seconds * 44100), 1, 44100, false); }
-	static AudioClip[] Clips(int n) { return Enumerable.Range(0, n).Select(i => Clip()).ToArray(); }
-
-	/// <summary>How often the negative reaction has played.</summary>
-	protected int Che() { return sound.GetComponents<AudioSource>().Sum(s => s.played.Count(c => c == sound.che[0])); }
 
 	protected GameObject Obj(string name, float x = 0f, float y = 0f, params Type[] parts)
 	{
@@ -45,8 +24,6 @@ public abstract class Lv8to10Scene : Scene
 	{
 		return Enumerable.Range(0, n).Select(i => Obj(name + i, x + dx * i, y, parts)).ToArray();
 	}
-	protected Transform[] Ts(int n) { return Objs("t", n).Select(g => g.transform).ToArray(); }
-	protected Transform T(float x, float y) { return Obj("t", x, y).transform; }
 
 	/// <summary>Gives the object a trigger box (on or off), a tag and, with body, a Rigidbody2D.</summary>
 	protected static GameObject Box(GameObject go, bool on = true, string tag = null, bool body = false, float size = 1f)
@@ -85,14 +62,6 @@ public abstract class Lv8to10Scene : Scene
 		c.transform.localPosition = Vector3.zero;
 		c.SetActive(false);
 		return c;
-	}
-
-	/// <summary>An Animator whose first clip lasts a second (the characters' talk).</summary>
-	protected static Animator Talker(GameObject go)
-	{
-		Animator a = go.AddComponent<Animator>();
-		a.runtimeAnimatorController.animationClips = new[] { new AnimationClip { length = 1f } };
-		return a;
 	}
 
 	/// <summary>One hold: picks the item up, rests on each point in turn, then lifts the finger.</summary>
