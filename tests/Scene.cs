@@ -15,11 +15,9 @@ public abstract class Scene
 {
 	protected Scene()
 	{
-		Host.Reset();
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
 		File.Delete(PlayerPrefs.path);
 		Host.Reset();
-		Time.timeScale = 1f;
 		GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
 		cam.AddComponent<Camera>();
 		cam.transform.position = new Vector3(0f, 0f, -10f);

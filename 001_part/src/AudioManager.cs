@@ -20,13 +20,14 @@ public class AudioManager : MonoBehaviour {
 
 	AudioSource single;
 	AudioSource giong_noi;
-	List<AudioSource> music = new List<AudioSource>();
+	AudioSource music;
 	Dictionary<string, AudioSource> loop = new Dictionary<string, AudioSource>();
 
 	void Awake(){
 		ins = this;
 		single = gameObject.AddComponent<AudioSource>();
 		giong_noi = gameObject.AddComponent<AudioSource>();
+		music = gameObject.AddComponent<AudioSource>();
 	}
 
 	public void PlayMusic(string nhom, int index){
@@ -34,21 +35,8 @@ public class AudioManager : MonoBehaviour {
 		if(clip == null){
 			return;
 		}
-		// A free source is reused; when all are busy another is added, so sounds overlap.
-		AudioSource nguon = null;
-		foreach(AudioSource s in music){
-			if(!s.isPlaying){
-				nguon = s;
-				break;
-			}
-		}
-		if(nguon == null){
-			nguon = gameObject.AddComponent<AudioSource>();
-			music.Add(nguon);
-		}
-		nguon.clip = clip;
-		nguon.loop = false;
-		nguon.Play();
+		// A one-shot plays over whatever this source is playing, so sounds overlap.
+		music.PlayOneShot(clip);
 	}
 
 	public void PlaySingle(string nhom, int index = 0, bool khongLapLai = false){
