@@ -54,7 +54,7 @@ public class AlmeVikTests : Scene
 	}
 
 	[Fact]
-	public void SoundHandlesMuteUnlessSoundIs1_PlayReplacesAndLoopsWhenAsked_OneShotRestarts_RepeatLoops()
+	public void SoundHandlesMuteUnlessSoundIs1_PlayReplacesAndLoopsWhenAsked_OneShotRestarts_RepeatLoops_OffIsSilent()
 	{
 		PlayerPrefs.SetInt("sound", 0);
 		AudioSource mutedMusic = Make<BackgroundSoundHandle>("music_off").gameObject.AddComponent<AudioSource>();
@@ -90,6 +90,16 @@ public class AlmeVikTests : Scene
 		fx.PlayRepeat();
 		Run(3f);
 		Assert.True(fxSource.isPlaying && fxSource.loop);
+
+		// A disabled source is silent and a Play on it starts nothing; so is a source switched off.
+		fx.setEnable(false);
+		Assert.False(fxSource.isPlaying);
+		fx.PlayOneShot();
+		fx.setEnable(true);
+		Assert.False(fxSource.isPlaying);
+		music.Play(theme, true);
+		music.gameObject.SetActive(false);
+		Assert.False(musicSource.isPlaying);
 	}
 
 	[Theory]

@@ -26,6 +26,18 @@ public class BaseTests : Scene
 	}
 
 	[Fact]
+	public void APressWhileTheItemSlidesBackIsNotTaken_ItsHomeStaysWhereItWasPickedUp()
+	{
+		Lv1_KeoSuaTam item = Fill(Touchable<Lv1_KeoSuaTam>("sua_tam", 2f, 1f));
+		Run(0.1f);
+		Drag(item.gameObject, new Vector3(-4f, -3f, 0f));
+		Run(0.1f);
+		Drag(item.gameObject, new Vector3(4f, 3f, 0f));
+		Run(1f);
+		Assert.Equal(new Vector3(2f, 1f, 0f), item.transform.position);
+	}
+
+	[Fact]
 	public void ADisabledDragScriptNeitherMovesNorCallsItsHooks()
 	{
 		Lv1_KeoSuaTam item = Fill(Touchable<Lv1_KeoSuaTam>("sua_tam", 2f, 1f));

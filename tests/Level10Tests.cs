@@ -87,6 +87,15 @@ public class Level10Tests : Lv8to10Scene
 	}
 
 	[Fact]
+	public void EachDanceLoopsItsClipInPlaceOfThePreviousOne()
+	{
+		BuildTheStage();
+		Tap(icons[0]); Run(6.5f);
+		Tap(icons[1]); Run(1f);
+		Assert.Equal(new[] { sound.effect[4] }, sound.GetComponents<AudioSource>().Where(s => s.isPlaying && s.loop).Select(s => s.clip));
+	}
+
+	[Fact]
 	public void AWrongIconOrATapDuringADance_GetsTheNegativeReactionAndDoesNotAdvance()
 	{
 		BuildTheStage();

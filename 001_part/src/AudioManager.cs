@@ -3,11 +3,10 @@
  * "done" (a step finished), plus the character's voices: hoan_thanh ("well done"), khen (praise)
  * and che (a negative reaction). PlayMusic plays over whatever is playing. PlaySingle uses the one
  * effect source; with khongLapLai it leaves the same clip alone while it still plays, since the
- * contact sounds call it again and again. PlaySingleLoop loops a clip on a source of its own until
- * StopSingle. A clip the scene left out is skipped.
+ * contact sounds call it again and again. PlaySingleLoop loops one clip at a time on the loop source,
+ * until StopSingle names that clip or another loop takes its place. A clip the scene left out is skipped.
  */
 using UnityEngine;
-using System.Collections.Generic;
 
 public class AudioManager : MonoBehaviour {
 	public static AudioManager ins;
@@ -21,13 +20,15 @@ public class AudioManager : MonoBehaviour {
 	AudioSource single;
 	AudioSource giong_noi;
 	AudioSource music;
-	Dictionary<string, AudioSource> loop = new Dictionary<string, AudioSource>();
+	AudioSource loop;
 
 	void Awake(){
 		ins = this;
 		single = gameObject.AddComponent<AudioSource>();
 		giong_noi = gameObject.AddComponent<AudioSource>();
 		music = gameObject.AddComponent<AudioSource>();
+		loop = gameObject.AddComponent<AudioSource>();
+		loop.loop = true;
 	}
 
 	public void PlayMusic(string nhom, int index){
@@ -54,26 +55,16 @@ public class AudioManager : MonoBehaviour {
 
 	public void PlaySingleLoop(string nhom, int index){
 		AudioClip clip = layClip(nhom, index);
-		if(clip == null){
+		if(clip == null || (loop.clip == clip && loop.isPlaying)){
 			return;
 		}
-		string key = nhom + index;
-		if(!loop.ContainsKey(key)){
-			loop[key] = gameObject.AddComponent<AudioSource>();
-		}
-		AudioSource nguon = loop[key];
-		if(nguon.isPlaying){
-			return;
-		}
-		nguon.clip = clip;
-		nguon.loop = true;
-		nguon.Play();
+		loop.clip = clip;
+		loop.Play();
 	}
 
 	public void StopSingle(string nhom, int index){
-		string key = nhom + index;
-		if(loop.ContainsKey(key)){
-			loop[key].Stop();
+		if(loop.clip == layClip(nhom, index)){
+			loop.Stop();
 		}
 	}
 

@@ -1,7 +1,7 @@
 /*
- * Drag base of the level items. Awake calls Prepare. A press, while the script is enabled,
- * remembers where the item stands (the managers tween it into place before enabling the script)
- * and calls StartHold. Each drag frame moves it to the pointer, keeping its own z, and calls
+ * Drag base of the level items. Awake calls Prepare. A press, while the script is enabled and the
+ * item is not sliding back, remembers where the item stands (the managers tween it into place
+ * before enabling the script) and calls StartHold. Each drag frame moves it to the pointer, keeping its own z, and calls
  * Moving. On release FinishHold always runs; then, unless a target disabled the script meanwhile,
  * the item slides back to where it was picked up, EndMove runs, and End once it is back.
  * Disabling the script stops a drag at once.
@@ -13,6 +13,7 @@ public abstract class CanHold : MonoBehaviour {
 	const float thoi_gian_ve = 0.3f;
 	Vector3 vi_tri_cu;
 	bool isHold;
+	float het_ve; // when the slide back ends
 
 	public abstract void Prepare();
 	public abstract void StartHold();
@@ -26,7 +27,7 @@ public abstract class CanHold : MonoBehaviour {
 	}
 
 	void OnMouseDown(){
-		if(!enabled){
+		if(!enabled || Time.time < het_ve){
 			return;
 		}
 		vi_tri_cu = transform.position;
@@ -57,6 +58,7 @@ public abstract class CanHold : MonoBehaviour {
 	}
 
 	IEnumerator _veChoCu(){
+		het_ve = Time.time + thoi_gian_ve;
 		iTween.MoveTo(gameObject, iTween.Hash("position", vi_tri_cu, "time", thoi_gian_ve, "easetype", iTween.EaseType.linear));
 		EndMove();
 		yield return new WaitForSeconds(thoi_gian_ve);

@@ -131,10 +131,11 @@ namespace UnityEngine
 		/// <summary>Every clip this source played, in order, for the host to read.</summary>
 		public List<AudioClip> played = new List<AudioClip>();
 
-		public bool isPlaying { get { return started && (loop || Time.time < endsAt); } }
+		public bool isPlaying { get { return started && enabled && gameObject.activeInHierarchy && (loop || Time.time < endsAt); } }
 		public void Play() { PlayDelayed(0f); }
 		public void PlayDelayed(float delay)
 		{
+			if (!enabled) return;
 			started = true;
 			endsAt = Time.time + delay + (clip == null ? 0f : clip.length);
 			played.Add(clip);
