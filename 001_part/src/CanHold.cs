@@ -2,9 +2,9 @@
  * Drag base of the level items. Awake calls Prepare. A press, while the script is enabled and the
  * item is not sliding back, remembers where the item stands (the managers tween it into place
  * before enabling the script) and calls StartHold. Each drag frame moves it to the pointer,
- * keeping its own z, and calls Moving. On release FinishHold always runs; then, unless a target disabled the script meanwhile,
- * the item slides back to where it was picked up, EndMove runs, and End once it is back.
- * Disabling the script stops a drag at once.
+ * keeping its own z, and calls Moving. On release FinishHold always runs; then, unless a target
+ * disabled the script meanwhile, the item slides back to where it was picked up, EndMove runs, and
+ * End once it is back. Disabling the script stops a drag at once.
  */
 using UnityEngine;
 using System.Collections;
