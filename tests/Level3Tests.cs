@@ -11,6 +11,7 @@ public class Level3Tests : LevelScene
 	GameObject[] category = new GameObject[4], done = new GameObject[4];
 	GameObject[,] pick = new GameObject[4, 2];
 	Lv3_GM_UI gmUI;
+	Lv3_UI ui;
 	Lv3_PopupChaiLuoc popupComb;
 	Lv3_Button_XitNuocHoa spray;
 	Lv3_Popup_XepTui popupBag;
@@ -40,7 +41,7 @@ public class Level3Tests : LevelScene
 		game.tick_done = tick;
 		game.UI_Scroll = Make<ScrollSnap>("scroll").gameObject;
 
-		Lv3_UI ui = Make<Lv3_UI>("UI");
+		ui = Make<Lv3_UI>("UI");
 		ui.objUI = objUI;
 		ui.nhan_vat = body;
 		Fill(ui);
@@ -161,7 +162,7 @@ public class Level3Tests : LevelScene
 		Assert.True(gmUI.gmItem[4].item[1].activeSelf);
 
 		Comb();
-		Assert.Equal(255f, popupComb.toc[1].GetComponent<SpriteRenderer>().color.a);
+		Assert.Equal(1f, popupComb.toc[1].GetComponent<SpriteRenderer>().color.a);
 		Assert.Equal(0f, popupComb.toc[0].GetComponent<SpriteRenderer>().color.a);
 		Assert.False(tick.activeSelf);
 		Press(perfume, 7f);
@@ -184,10 +185,12 @@ public class Level3Tests : LevelScene
 	}
 
 	[Fact]
-	public void DoneCountsACategoryOnlyOnce()
+	public void CombPerfumeAndDoneCountATaskOnlyOnce()
 	{
 		Run(2f);
 		Comb();
+		Comb();
+		Press(perfume, 7f);
 		Press(perfume, 7f);
 		Dress(0, 0);
 		Dress(0, 1);
@@ -196,6 +199,22 @@ public class Level3Tests : LevelScene
 		Assert.False(tick.activeSelf);
 		Dress(3, 0);
 		Assert.True(tick.activeSelf);
+		Assert.Empty(Host.errors);
+	}
+
+	[Fact]
+	public void APickWhileTheFirstFliesIsIgnored_DoneHidesThePanelThatIsOpen()
+	{
+		Run(2f);
+		Press(category[0], 2f);
+		Press(category[1], 0.1f);
+		Press(pick[0, 0], 0.1f);
+		Press(pick[0, 1], 0.5f);
+		Assert.True(gmUI.gmItem[0].item[1].activeSelf);
+		Assert.False(gmUI.gmItem[0].item[2].activeSelf);
+		Press(done[0], 0.6f);
+		Assert.Equal(-204f, ui.Obj_Item[0].transform.localPosition.x);
+		Assert.Equal(0f, ui.Obj_Item[1].transform.localPosition.x);
 		Assert.Empty(Host.errors);
 	}
 }

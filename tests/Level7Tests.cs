@@ -148,7 +148,8 @@ public class Level7Tests : LevelScene
 		tube.trans_binh = Pt(4f, -1f); tube.trans_binh_move = Pt(3f, 0f); tube.trans_coc = Pt(5f, -1f);
 		beaker.ong_nghiem = tube.gameObject;
 		cup = Shut(Item<Lv7_Button_UongThuoc>("coc", 6f, 1f));
-		tube.coc = new[] { new GameObject("coc_rong"), cup.gameObject };
+		tube.coc = new[] { Make<SpriteRenderer>("coc_rong").gameObject, cup.gameObject };
+		cup.gameObject.AddComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);
 
 		foreach (Component c in made) Fill(c);
 		Fill(gm);
@@ -197,8 +198,11 @@ public class Level7Tests : LevelScene
 		Run(5.1f);
 		Tap(tube.gameObject);
 		Run(5.9f);
+		Assert.Equal(0f, tube.coc[0].GetComponent<SpriteRenderer>().color.a);
+		Assert.Equal(1f, cup.GetComponent<SpriteRenderer>().color.a);
 		Tap(cup.gameObject);
 		Run(3.9f);
+		Assert.Equal(0f, cup.GetComponent<SpriteRenderer>().color.a);
 		AssertCompleted();
 	}
 

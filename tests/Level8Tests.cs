@@ -143,7 +143,9 @@ public class Level8Tests : Lv8to10Scene
 		wash.sua_rua_mat = Objs("sua_rua_mat", 1);
 		wash.trans_move = Ts(1);
 		Ready(wash);
-		Ready(Spot<Lv8_VaChamBotBien>()).sua_rua_mat = new[] { Obj("bot", 0f, 0f, typeof(Renderer)).GetComponent<Renderer>() };
+		Lv8_VaChamBotBien scrub = Ready(Spot<Lv8_VaChamBotBien>());
+		scrub.sua_rua_mat = new[] { Obj("bot", 0f, 0f, typeof(Renderer)).GetComponent<Renderer>() };
+		scrub.ren.material.color = new Color(1f, 1f, 1f, 0f);
 		Lv8_VaChamVoiNuoc rinse = Spot<Lv8_VaChamVoiNuoc>();
 		rinse.voi_nuoc = tap;
 		rinse.hieu_ung = water.hieu_ung;
@@ -222,7 +224,11 @@ public class Level8Tests : Lv8to10Scene
 		Tap(coGiao); Run(2.1f);
 		Drag(phone, vc); Run(7f);
 		Drag(cleanser, face); Run(3.6f);
-		Drag(sponge, face, 5.4f); Run(1.2f);
+		Drag(sponge, face, 2.5f);
+		Assert.InRange(scrub.ren.material.color.a, 0.3f, 0.7f);
+		Assert.False(scrub.hieu_ung == null);
+		Run(0.4f);
+		Drag(sponge, face, 3f); Run(1.2f);
 		Drag(tap, face); Run(1.2f);
 		Sweep(spoon, 0.1f, At(creamSpots)); Run(1.2f);
 		Drag(hand, face); Run(3.5f);

@@ -72,7 +72,7 @@ public class GM_Intro : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
 
         item_dialog[num].SetActive(true);
-        iTween.ColorTo(item_dialog[num], iTween.Hash("a", 255f, "time", 0.5f));
+        iTween.ColorTo(item_dialog[num], iTween.Hash("a", 1f, "time", 0.5f));
         yield return new WaitForSeconds(0.5f);
 
 

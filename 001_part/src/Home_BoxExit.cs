@@ -8,9 +8,13 @@ public class Home_BoxExit : MonoBehaviour {
     GameObject boxExit;
     GameObject obj;
     GameObject intro_x;
+    static Home_BoxExit ins;
 
     void Start()
     {
+        // The home scene makes another each time it loads; only the first one stays.
+        if (ins != null) { Destroy(gameObject); return; }
+        ins = this;
         boxExit = Resources.Load("BoxExit") as GameObject;
         DontDestroyOnLoad(gameObject);
     }

@@ -189,7 +189,7 @@ public class Lv10_GM_MuaBale : MonoBehaviour
         // num must still be below num_mua.Length here; showDialog is only reached after the length
         // check in _nhanVatNhay.
         item_dialog[num_mua[num]].SetActive(true);
-        iTween.ColorTo(item_dialog[num_mua[num]], iTween.Hash("a", 255, "time", 0.5f));
+        iTween.ColorTo(item_dialog[num_mua[num]], iTween.Hash("a", 1f, "time", 0.5f));
         yield return new WaitForSeconds(0.5f);
     }
     IEnumerator _actionBoHoa()

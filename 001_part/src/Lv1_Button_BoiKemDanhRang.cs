@@ -40,7 +40,7 @@ public class Lv1_Button_BoiKemDanhRang : ButtonOver
         // The looped effect 3 and the Animator run only during the 1.5-second sweep.
         AudioManager.ins.PlaySingleLoop("effect", 3);
         iTween.MoveTo(gameObject, iTween.Hash("position", trans_end.position, "time", 1.5f, "easetype", iTween.EaseType.linear));
-        iTween.ColorTo(kem, iTween.Hash("a", 255, "time", 1.5f));
+        iTween.ColorTo(kem, iTween.Hash("a", 1f, "time", 1.5f));
         GetComponent<Animator>().enabled = true;
         yield return new WaitForSeconds(1.5f);
 

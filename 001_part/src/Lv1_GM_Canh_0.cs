@@ -119,9 +119,9 @@ public class Lv1_GM_Canh_0 : MonoBehaviour {
     IEnumerator _ChuyenCanh()
     {
         AudioManager.ins.PlayMusic("ui", 5);
-        // Fades the transition overlay's alpha to 225 over 1.5 s; the two waits add to 2 s, so the
+        // Fades the transition overlay's alpha to 1 over 1.5 s; the two waits add to 2 s, so the
         // fade finishes before the scene swap.
-        iTween.ColorTo(bg_chuyencanh, iTween.Hash("a", 225f, "time", 1.5f));
+        iTween.ColorTo(bg_chuyencanh, iTween.Hash("a", 1f, "time", 1.5f));
         yield return new WaitForSeconds(0.5f);
         yield return new WaitForSeconds(1.5f);
         AudioManager.ins.PlayMusic("ui", 4);

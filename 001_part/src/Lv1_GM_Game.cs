@@ -158,7 +158,7 @@ public class Lv1_GM_Game : MonoBehaviour {
         AudioManager.ins.PlayMusic("ui", 5);
         // Same 1.5 s fade with 2 s of waits as in Lv1_GM_Canh_0, then Canh_1 is destroyed and
         // Canh_2 shown.
-        iTween.ColorTo(bg_chuyencanh, iTween.Hash("a", 225f, "time", 1.5f));
+        iTween.ColorTo(bg_chuyencanh, iTween.Hash("a", 1f, "time", 1.5f));
         yield return new WaitForSeconds(0.5f);
         yield return new WaitForSeconds(1.5f);
         AudioManager.ins.PlayMusic("ui", 4);

@@ -47,7 +47,7 @@ public class Lv1_VaChamDauGoi : MonoBehaviour {
             hieu_ung.SetActive(true);
             // Each stop takes 0.5 s to move plus 1.2 s to pour, so three points take 3 × 1.7 = 5.1
             // s before the 0.3 s pause.
-            iTween.ColorTo(dau_goi[i], iTween.Hash("a", 255f, "time", 1.2f));
+            iTween.ColorTo(dau_goi[i], iTween.Hash("a", 1f, "time", 1.2f));
 
             yield return new WaitForSeconds(1.2f);
             anim.enabled = false;

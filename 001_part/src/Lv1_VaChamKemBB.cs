@@ -46,7 +46,7 @@ public class Lv1_VaChamKemBB : MonoBehaviour {
             yield return new WaitForSeconds(0.5f);
             hieu_ung.SetActive(true);
             // sua_tam needs one entry per trans_move point, or index i runs past its end.
-            iTween.ColorTo(sua_tam[i], iTween.Hash("a", 255f, "time", 1.2f));
+            iTween.ColorTo(sua_tam[i], iTween.Hash("a", 1f, "time", 1.2f));
             yield return new WaitForSeconds(1.2f);
             hieu_ung.SetActive(false);
         }

@@ -49,7 +49,7 @@ public class Lv1_VaChamSuaTam : MonoBehaviour {
             yield return new WaitForSeconds(0.5f);
             hieu_ung.SetActive(true);
             // sua_tam needs one entry per trans_move point.
-            iTween.ColorTo(sua_tam[i], iTween.Hash("a", 255f, "time", 1.2f));
+            iTween.ColorTo(sua_tam[i], iTween.Hash("a", 1f, "time", 1.2f));
 
             yield return new WaitForSeconds(1.2f);
             // The done sound plays after each pour, not just once at the end.

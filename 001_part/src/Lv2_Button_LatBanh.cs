@@ -25,8 +25,8 @@ public class Lv2_Button_LatBanh : ButtonOver
         helpBanhTrenChao.SetActive(false);
         iTween.RotateTo(chao, iTween.Hash("rotation", new Vector3(0, 0, -15.83527f), "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
         iTween.MoveTo(gameObject, iTween.Hash("y", 0.25f, "time", 0.4f, "easetype", iTween.EaseType.linear, "islocal", true));
-        // Tween to -360 on z turns the pancake one full turn during its 0.4 s rise.
-        iTween.RotateTo(gameObject, iTween.Hash("rotation", new Vector3(0, 0, -360), "time", 0.4f, "easetype", iTween.EaseType.linear, "islocal", true));
+        // RotateBy counts in full turns, so -1 on z turns the pancake once during its 0.4 s rise.
+        iTween.RotateBy(gameObject, iTween.Hash("z", -1f, "time", 0.4f, "easetype", iTween.EaseType.linear, "islocal", true));
         AudioManager.ins.PlayMusic("ui", (int)1);
         // Half the rise time, so the pan goes back level while the pancake is still in the air.
         yield return new WaitForSeconds(0.2f);

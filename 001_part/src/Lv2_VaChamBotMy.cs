@@ -69,15 +69,13 @@ public class Lv2_VaChamBotMy : MonoBehaviour
 		if (num == 0)
 		{
 			iTween.ColorTo(bot_my_day, iTween.Hash("a", 0f, "time", 3f));
-			// The same alpha value of 255 is passed here as in the other ColorTo fade-ins across
-			// these scripts.
-			iTween.ColorTo(bot_my_voi, iTween.Hash("a", 255f, "time", 3f));
+			iTween.ColorTo(bot_my_voi, iTween.Hash("a", 1f, "time", 3f));
 		}
 		else
 		{
 			iTween.ColorTo(bot_my_voi, iTween.Hash("a", 0f, "time", 3f));
 		}
-		iTween.ColorTo(bot_my_trong_bat, iTween.Hash("a", 255f, "time", 3f));
+		iTween.ColorTo(bot_my_trong_bat, iTween.Hash("a", 1f, "time", 3f));
 		particle_botmy.SetActive(true);
 		yield return new WaitForSeconds(3f);
 		AudioManager.ins.PlaySingle("done", 0);

@@ -68,7 +68,7 @@ public class Lv2_VaChamDoBot : MonoBehaviour
 		iTween.RotateTo(col.gameObject, iTween.Hash("rotation", new Vector3(0f, 0f, 58f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo(col.gameObject, iTween.Hash("position", trans_move.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
 		iTween.ColorTo(hon_hop_done, iTween.Hash("a", 0f, "time", 0.5f));
-		iTween.ColorTo(hon_hop_move, iTween.Hash("a", 255f, "time", 0.5f));
+		iTween.ColorTo(hon_hop_move, iTween.Hash("a", 1f, "time", 0.5f));
 		yield return new WaitForSeconds(0.5f);
 		particle_rot.SetActive(true);
 		// Starting the fill after the 0.5 s tilt keeps it in step with the 3 s pour move below.

@@ -39,7 +39,7 @@ public class Lv2_VaChamKhuayBot : MonoBehaviour
 		hon_hop_done.GetComponent<Animator>().enabled = true;
 		col.GetComponent<Animator>().enabled = true;
 		iTween.ColorTo(hon_hop_sua, iTween.Hash("a", 0f, "time", 3.5f));
-		iTween.ColorTo(hon_hop_done, iTween.Hash("a", 255f, "time", 3.5f));
+		iTween.ColorTo(hon_hop_done, iTween.Hash("a", 1f, "time", 3.5f));
 		// The looping effect on channel 2 must be stopped after the 3.5 s stir, or it keeps
 		// playing.
 		AudioManager.ins.PlaySingleLoop("effect", 2);

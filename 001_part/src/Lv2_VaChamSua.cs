@@ -66,7 +66,7 @@ public class Lv2_VaChamSua : MonoBehaviour
 		if (tag == "lv2_sua")
 		{
 			iTween.ColorTo(bot_my_trong_bat, iTween.Hash("a", 0f, "time", 3f));
-			iTween.ColorTo(hon_hop_sua, iTween.Hash("a", 255f, "time", 3f));
+			iTween.ColorTo(hon_hop_sua, iTween.Hash("a", 1f, "time", 3f));
 			iTween.ColorTo(long_do_trung, iTween.Hash("a", 0f, "time", 3f));
 		}
 		yield return new WaitForSeconds(3f);

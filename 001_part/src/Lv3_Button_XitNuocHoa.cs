@@ -75,8 +75,8 @@ public class Lv3_Button_XitNuocHoa : MonoBehaviour
 		binh_nuoc_hoa.GetComponent<Animator>().enabled = true;
 		particle_nuoc_hoa.SetActive(true);
 		yield return new WaitForSeconds(4f);
-		// Counts toward the six tasks in Lv3_GM_Game each spray, so repeat sprays add again.
-		Lv3_GM_Game.ins.checkDone();
+		// Counts toward the six tasks in Lv3_GM_Game on the first spray only.
+		if (!isOne) Lv3_GM_Game.ins.checkDone();
 		binh_nuoc_hoa.GetComponent<Animator>().enabled = false;
 		particle_nuoc_hoa.SetActive(false);
 		AudioManager.ins.PlayMusic("ui", 1);

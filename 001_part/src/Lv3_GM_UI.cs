@@ -32,6 +32,7 @@ public class Lv3_GM_UI : MonoBehaviour {
 	/// the character, then swaps the slot in once the 0.3 s flight ends.
 	/// </summary>
 	public void Move(LV3_TYPE type, Vector3 position, int k){
+		isAction = false;
 		LoadType (type, k);
 		tick_done [t].SetActive (true);
 		// Positions the loaded prefab asset before instantiating, so the clone spawns at the
@@ -51,7 +52,6 @@ public class Lv3_GM_UI : MonoBehaviour {
 	/// length for that pairing.
 	/// </summary>
 	void _endMove(){
-		isAction = false;
 		AudioManager.ins.PlayMusic ("done", 0);
 		StartCoroutine (_nvCuoi());
 		for (int i = 0; i < gmItem[t].item.Length; i++) {

@@ -14,7 +14,7 @@ public class Lv3_PopupChaiLuoc : MonoBehaviour {
 	public Transform trans_nv;
 	public GameObject objUI;
 	public static Lv3_PopupChaiLuoc ins;
-	bool isAction;
+	bool isAction, isDone;
 	int cur;
 	public bool isNhanvatTo = true;
 
@@ -83,8 +83,7 @@ public class Lv3_PopupChaiLuoc : MonoBehaviour {
 		// is removed when the fade ends.
 		if (cur != stt) {
 			iTween.ColorTo(toc[cur], iTween.Hash("a", 0f, "time", 4f));
-			// Alpha is passed as 255 on a 0 to 1 scale; iTween tweens toward that value as given.
-			iTween.ColorTo(toc[stt], iTween.Hash("a", 255f, "time", 4f));
+			iTween.ColorTo(toc[stt], iTween.Hash("a", 1f, "time", 4f));
 			cur = stt;
 		}
 		yield return new WaitForSeconds (4);
@@ -95,8 +94,11 @@ public class Lv3_PopupChaiLuoc : MonoBehaviour {
 		AudioManager.ins.PlayMusic ("ui", 1);
 		iTween.MoveTo (objUI, iTween.Hash ("x", 0, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce));
 		yield return new WaitForSeconds (2);
-		// Counts the task on every comb, and the icon is dimmed to 0.6 to show it was done.
-		Lv3_GM_Game.ins.checkDone ();
+		// Counts the task on the first comb only, and the icon is dimmed to 0.6 to show it was done.
+		if (!isDone) {
+			isDone = true;
+			Lv3_GM_Game.ins.checkDone ();
+		}
 		Color color = icon.color;
 		color.a = 0.6f;
 		icon.color = color;

@@ -23,12 +23,11 @@ public class Lv3_UI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// cur is updated even while a panel is open, so _hideUI slides out whichever panel was asked
-	/// for last.
+	/// cur changes only when a panel opens, so _hideUI slides out the panel that is shown.
 	/// </summary>
 	public void showUI(int stt){
-		cur = stt;
 		if (!isActive) {
+			cur = stt;
 			isActive = true;
 			StartCoroutine (_showUI (stt));
 		}

@@ -99,9 +99,8 @@ public class Lv4_XeBuzz : MonoBehaviour
         // tat bg chuyen canh - sau 2.5 di chuyen sang canh 2
         yield return new WaitForSeconds(1f);
         AudioManager.ins.PlayMusic("ui", 5);
-        // The "a" value is 220, larger than 1, and it fades over 1.5s before the fade object is
-        // turned off.
-        iTween.ColorTo(bg_chuyecanh, iTween.Hash("a", 220f, "time", 1.5f));
+        // The overlay fades in over 1.5s before the fade object is turned off.
+        iTween.ColorTo(bg_chuyecanh, iTween.Hash("a", 1f, "time", 1.5f));
         yield return new WaitForSeconds(1.5f);
         AudioManager.ins.PlayMusic("ui", 4);
         bg_chuyecanh.SetActive(false);

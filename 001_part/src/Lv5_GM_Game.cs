@@ -88,8 +88,8 @@ public class Lv5_GM_Game : MonoBehaviour
         iTween.ScaleTo(dialog, iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 0.5f, "easetype", iTween.EaseType.spring));
         yield return new WaitForSeconds(0.5f);
         item_dialog[num].SetActive(true);
-        // Alpha is tweened to 255.
-        iTween.ColorTo(item_dialog[num], iTween.Hash("a", 255f, "time", 0.5f));
+        // Alpha is tweened to 1.
+        iTween.ColorTo(item_dialog[num], iTween.Hash("a", 1f, "time", 0.5f));
         yield return new WaitForSeconds(0.5f);
         // The blocker is removed and the bag trigger enabled after the item fades in, so nothing
         // is packed early.

@@ -185,7 +185,7 @@ public class Lv6_GM_Game : MonoBehaviour {
 	IEnumerator _endCanhMua(){
 		AudioManager.ins.PlayMusic("ui",5);
 
-		iTween.ColorTo(bg_chuyecanh,iTween.Hash("a",220f,"time",1.5f));
+		iTween.ColorTo(bg_chuyecanh,iTween.Hash("a",1f,"time",1.5f));
 		yield return new WaitForSeconds(1.5f);
 
 		bg_sound.SetActive(true);

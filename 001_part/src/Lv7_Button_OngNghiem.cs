@@ -42,7 +42,7 @@ public class Lv7_Button_OngNghiem : ButtonOver {
 		GetComponent<Animator>().enabled = true;
 
 		AudioManager.ins.PlaySingleLoop("effect",2);
-		iTween.ColorTo(dung_dich,iTween.Hash("a",255f,"time",4f));
+		iTween.ColorTo(dung_dich,iTween.Hash("a",1f,"time",4f));
 		yield return new WaitForSeconds(4);
 		// The rotation is reset because the shake animation leaves the tube tilted when the
 		// Animator is turned off.
@@ -77,10 +77,10 @@ public class Lv7_Button_OngNghiem : ButtonOver {
 
 		particle_siro.SetActive(true);
 
-		// One cup image fades to alpha 1 and the other to 255, each over 2 s, crossfading empty
-		// into full.
-		iTween.ColorTo(coc[0],iTween.Hash("a",1f , "time",2f));
-		iTween.ColorTo(coc[1],iTween.Hash("a",255 , "time",2f));
+		// The empty cup fades out and the full one fades in, each over 2 s, crossfading empty into
+		// full.
+		iTween.ColorTo(coc[0],iTween.Hash("a",0f , "time",2f));
+		iTween.ColorTo(coc[1],iTween.Hash("a",1f , "time",2f));
 
 		yield return new WaitForSeconds(2f);
 		AudioManager.ins.PlayMusic("done",0);

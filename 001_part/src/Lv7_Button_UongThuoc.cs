@@ -35,8 +35,8 @@ public class Lv7_Button_UongThuoc : ButtonOver {
 
 		// The glass and the cup crossfade while the drinking loop sound plays for 2.5 s. The loop
 		// is stopped by hand afterwards.
-		iTween.ColorTo(gameObject,iTween.Hash("a",1f, "time",2.5f));
-		iTween.ColorTo(coc,iTween.Hash("a",255f, "time",2.5f));
+		iTween.ColorTo(gameObject,iTween.Hash("a",0f, "time",2.5f));
+		iTween.ColorTo(coc,iTween.Hash("a",1f, "time",2.5f));
 		AudioManager.ins.PlaySingleLoop("effect",6);
 
 		yield return new WaitForSeconds(2.5f);

@@ -11,9 +11,11 @@ public class Lv7_VaChamGiotNuoc : MonoBehaviour
     private bool isDone;
     void OnTriggerEnter2D(Collider2D col)
     {
-        // Fires for any collider, not only the cloth.
-        AudioManager.ins.PlaySingle("effect", 1, true);
-        helpItem.SetActive(false);
+        if (col.gameObject.tag == "lv7_khan_lau")
+        {
+            AudioManager.ins.PlaySingle("effect", 1, true);
+            helpItem.SetActive(false);
+        }
     }
     void OnTriggerStay2D(Collider2D col)
     {

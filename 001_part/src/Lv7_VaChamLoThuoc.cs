@@ -30,7 +30,7 @@ public class Lv7_VaChamLoThuoc : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         Lv7_LoThuoc.ins.StartAction();
         // iTween alpha values above 1 saturate, so this fades fully in over 3 s.
-        iTween.ColorTo(dau_tren_chan, iTween.Hash("a", 255f, "time", 3f));
+        iTween.ColorTo(dau_tren_chan, iTween.Hash("a", 1f, "time", 3f));
         yield return new WaitForSeconds(3f);
         // EndAction returns the bottle; the fade-outs continue on this spot afterwards.
         Lv7_LoThuoc.ins.EndAction(stt);

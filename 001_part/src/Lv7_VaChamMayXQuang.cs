@@ -33,7 +33,7 @@ public class Lv7_VaChamMayXQuang : MonoBehaviour
         for (int i = 0; i < anh_chan_gay.Length; i++)
         {
             // Images fade in while the 3 s looping sound plays, stopped right after.
-            iTween.ColorTo(anh_chan_gay[i], iTween.Hash("a", 255f, "time", 3f));
+            iTween.ColorTo(anh_chan_gay[i], iTween.Hash("a", 1f, "time", 3f));
         }
         AudioManager.ins.PlaySingleLoop("effect", 5);
         yield return new WaitForSeconds(3f);

@@ -52,7 +52,7 @@ public class Lv8_GM_PhongTapMua : MonoBehaviour
         AudioManager.ins.PlayMusic("ui", 5);
         // Fades the transition background for 1.5 s, then turns on the face-care scene and removes
         // this manager.
-        iTween.ColorTo(bg_chuyen_canh, iTween.Hash("a", 220f, "time", 1.5f));
+        iTween.ColorTo(bg_chuyen_canh, iTween.Hash("a", 1f, "time", 1.5f));
         yield return new WaitForSeconds(1.5f);
         AudioManager.ins.PlayMusic("ui", 4);
         bg_chuyen_canh.SetActive(false);

@@ -31,7 +31,7 @@ public class Lv8_VaChamBanTay : MonoBehaviour {
         col.GetComponent<Lv8_KeoBanTay>().enabled = false;
         AudioManager.ins.PlaySingleLoop("effect",2);
 		// The mask fades in over 10 s regardless of how many points the hand visits.
-		iTween.ColorTo(mat_na_duong_da,iTween.Hash("a",255f,"time",10f));
+		iTween.ColorTo(mat_na_duong_da,iTween.Hash("a",1f,"time",10f));
 		// trans_move_ban_tay and sua_duong_da must have equal lengths, as index i reads both.
 		for(int i = 0;i<trans_move_ban_tay.Length;i++){
 			iTween.MoveTo(ban_tay,iTween.Hash("position",trans_move_ban_tay[i].position,"time",0.5f,"easetype",iTween.EaseType.easeOutQuad));

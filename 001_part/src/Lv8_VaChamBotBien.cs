@@ -30,26 +30,25 @@ public class Lv8_VaChamBotBien : MonoBehaviour {
 
 	void OnTriggerStay2D(Collider2D col){
 		if(col.gameObject.tag == "lv8_bot_bien" && !isDone){
-			// Alpha is 0 to 1 and rises by 1 per physics step, so this completes on the second
-			// stay after entry.
-			if(ren.material.color.a >= 255f && !isDone){
+			// Alpha is 0 to 1 and rises by 1/255 per physics step, so this completes after about
+			// 255 steps of contact.
+			if(ren.material.color.a >= 1f && !isDone){
 				StartCoroutine(_complete(col.gameObject));
 			}
 			else{
 				Color tmp = ren.material.color;
-				tmp.a ++;
+				tmp.a += 1f / 255f;
 				ren.material.color = tmp;
 
 				Color tmp1 = ren_vetban.material.color;
-				// Dirt only drops 0.03 per step, so it is mostly still visible when the step
-				// completes.
+				// Dirt drops 0.03 per step, so it is gone well before the colour is full.
 				tmp1.a -= 0.03f;
 				ren_vetban.material.color = tmp1;
 
 				// Every cleanser patch takes the first patch's colour, including its lowered
 				// alpha.
 				Color tmp2 = sua_rua_mat[0].material.color;
-				tmp2.a --;
+				tmp2.a -= 1f / 255f;
 				for(int i = 0; i < sua_rua_mat.Length;i++){
 					sua_rua_mat[i].material.color = tmp2;
 				}

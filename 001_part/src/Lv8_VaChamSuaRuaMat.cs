@@ -47,7 +47,7 @@ public class Lv8_VaChamSuaRuaMat : MonoBehaviour {
             
             anim.enabled = true;
             hieu_ung.SetActive(true);
-            iTween.ColorTo(sua_rua_mat[i],iTween.Hash("a",255f,"time",1.2f));
+            iTween.ColorTo(sua_rua_mat[i],iTween.Hash("a",1f,"time",1.2f));
             yield return new WaitForSeconds(1.2f);
             AudioManager.ins.PlaySingle("done", 0, false);
             anim.enabled = false;

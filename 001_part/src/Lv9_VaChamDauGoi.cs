@@ -56,7 +56,7 @@ public class Lv9_VaChamDauGoi : MonoBehaviour {
 
             hieu_ung.SetActive(true);
             iTween.ColorTo(this.dau_goi[i], iTween.Hash(
-                "a", 255f,
+                "a", 1f,
                 "time", 1.2f
             ));
             yield return new WaitForSeconds(1.2f);

@@ -1,8 +1,8 @@
 /*
  * Keeps the ad state every scene shares in static fields: one banner, one interstitial and the
  * name of the next scene. Awake builds and loads both ads only the first time. Each closed
- * interstitial is replaced by a freshly loaded one, so later shows use the newest ad. Every show
- * and hide call returns early in the editor.
+ * interstitial is destroyed and replaced by a freshly loaded one, so later shows use the newest
+ * ad. Every show and hide call returns early in the editor.
  */
 using UnityEngine;
 using GoogleMobileAds.Api;
@@ -92,6 +92,7 @@ public class MyAdsManager : MonoBehaviour {
 	}
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
+		interstitial.Destroy();
 		interstitial = new InterstitialAd(INTERSTITITALID);
 		interstitial.OnAdClosed += new EventHandler<EventArgs> (HandleInterstitialClosed);
 		AdRequest request2 = new AdRequest.Builder().Build();

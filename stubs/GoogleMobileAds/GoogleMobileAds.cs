@@ -53,6 +53,8 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request) { loaded = true; }
 		public bool IsLoaded() { return loaded; }
+		// Releases the ad: it can no longer be shown and its listeners are dropped.
+		public void Destroy() { loaded = false; OnAdClosed = null; }
 
 		// Shows (if loaded) and is closed at once; a shown ad is used up.
 		public void Show()
