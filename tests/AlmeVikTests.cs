@@ -51,6 +51,17 @@ public class AlmeVikTests : Scene
 		Tap(button.gameObject);
 		Assert.Equal(7, probe.got.Count);
 		Assert.Equal(2, button.got.Count);
+
+		// A destroyed clickable hears nothing more, and a touch with none left goes unheard.
+		touch.isActive = true;
+		Object.Destroy(probe);
+		Run(0.02f);
+		Tap(probe.gameObject);
+		Assert.Equal(7, probe.got.Count);
+		Object.Destroy(button);
+		Run(0.02f);
+		Tap(button.gameObject);
+		Assert.Empty(Host.errors);
 	}
 
 	[Fact]

@@ -53,6 +53,17 @@ namespace AlmeVik
 			TouchHandle.instance.onTouchExecute += new TouchHandle.TouchExecute(this._whenTouchExecute);
 		}
 
+		/// <summary>
+		/// A destroyed clickable leaves the touch events, so touches no longer reach it.
+		/// </summary>
+		void OnDestroy()
+		{
+			TouchHandle.instance.onTouchPress -= new TouchHandle.TouchPress(this._whenTouchPress);
+			TouchHandle.instance.onTouchHolding -= new TouchHandle.TouchHolding(this._whenTouchHold);
+			TouchHandle.instance.onTouchRelease -= new TouchHandle.TouchRelease(this._whenTouchRelease);
+			TouchHandle.instance.onTouchExecute -= new TouchHandle.TouchExecute(this._whenTouchExecute);
+		}
+
 		private void _whenTouchPress(GameObject go)
 		{
 			// The collider found by TouchHandle may belong to any clickable, so each only reacts

@@ -82,9 +82,13 @@ namespace AlmeVik
         {
             instance = this;
             this.mainCam = Camera.main;
-            // A no-op listener keeps this event non-null, so it can be raised without a null
-            // check.
+            // No-op listeners keep these events non-null, so they can be raised without a null
+            // check, even when every clickable has left them.
             this.onTouchChangePosition += new TouchMoving(dummyListener);
+            this.onTouchPress += delegate { };
+            this.onTouchHolding += delegate { };
+            this.onTouchRelease += delegate { };
+            this.onTouchExecute += delegate { };
         }
 
         void Update()
@@ -109,8 +113,8 @@ namespace AlmeVik
                             // the finger started on.
                             if ((col = Physics2D.OverlapCircle(converted2D, touchArea)) != null)
                             {
-                                // Raised without a null check, so at least one listener must be
-                                // subscribed before the first touch.
+                                // Raised without a null check; Awake's no-op listener keeps it
+                                // non-null.
                                 this.onTouchPress(col.gameObject);
                                 if (this.getTouchProperty != null)
                                 {
