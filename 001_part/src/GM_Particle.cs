@@ -14,7 +14,7 @@ public class GM_Particle : MonoBehaviour {
 	}
 
 	public void showParticle(int index, Transform where){
-		GameObject obj = Instantiate(particles[index], where.position, Quaternion.identity) as GameObject;
+		GameObject obj = Instantiate(particles[index], where.position, Quaternion.identity);
 		Destroy(obj, thoi_gian_huy);
 	}
 }

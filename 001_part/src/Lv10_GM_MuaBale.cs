@@ -134,7 +134,7 @@ public class Lv10_GM_MuaBale : MonoBehaviour
     {
         iTween.MoveTo(britney.gameObject, iTween.Hash("x", 0, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce, "islocal", true));
         yield return new WaitForSeconds(0.2f);
-        AudioManager.ins.PlayMusic("ui", (int)1);
+        AudioManager.ins.PlayMusic("ui", 1);
         yield return new WaitForSeconds(0.3f);
         GetComponent<AudioSource>().Play();
         britney.state.SetAnimation(0, "NOICHUYEN", true);
@@ -145,7 +145,7 @@ public class Lv10_GM_MuaBale : MonoBehaviour
         GetComponent<AudioSource>().Stop();
 
         iTween.MoveTo(britney.gameObject, iTween.Hash("x", -5.7f, "time", 0.5f, "easetype", iTween.EaseType.linear, "islocal", true));
-        AudioManager.ins.PlayMusic("ui", (int)1);
+        AudioManager.ins.PlayMusic("ui", 1);
         yield return new WaitForSeconds(0.5f);
         Destroy(britney.gameObject);
         Lv10_GM_GhepSanKhau.ins.actionNenSanKhau();
@@ -155,19 +155,19 @@ public class Lv10_GM_MuaBale : MonoBehaviour
     {
         iTween.MoveTo(nhan_vat.gameObject, iTween.Hash("x", 0, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce, "islocal", true));
         yield return new WaitForSeconds(0.2f);
-        AudioManager.ins.PlayMusic("ui", (int)1);
+        AudioManager.ins.PlayMusic("ui", 1);
 
 
         bg_sound.SetActive(false);
         AudioManager.ins.PlaySingleLoop("effect", 3);
         yield return new WaitForSeconds(0.3f);
         iTween.MoveTo(objTinhDiem, iTween.Hash("x", 0, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce, "islocal", true));
-        AudioManager.ins.PlayMusic("ui", (int)1);
+        AudioManager.ins.PlayMusic("ui", 1);
         yield return new WaitForSeconds(0.3f);
         for (int i = 0; i < icon.Length; i++)
         {
             iTween.MoveTo(icon[i].gameObject, iTween.Hash("y", -1.88f, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce, "islocal", true));
-            AudioManager.ins.PlayMusic("ui", (int)1);
+            AudioManager.ins.PlayMusic("ui", 1);
             yield return new WaitForSeconds(0.3f);
         }
         yield return new WaitForSeconds(0.2f);
@@ -183,7 +183,7 @@ public class Lv10_GM_MuaBale : MonoBehaviour
 
     IEnumerator _showDialog()
     {
-        AudioManager.ins.PlayMusic("ui", (int)4);
+        AudioManager.ins.PlayMusic("ui", 4);
         iTween.ScaleTo(dialog, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce));
         yield return new WaitForSeconds(0.5f);
         // num must still be below num_mua.Length here; showDialog is only reached after the length
@@ -197,7 +197,7 @@ public class Lv10_GM_MuaBale : MonoBehaviour
         bg_sound.SetActive(true);
         // Slides the score bar off screen before the flower stage.
         iTween.MoveTo(objTinhDiem, iTween.Hash("x", 222, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce, "islocal", true));
-        AudioManager.ins.PlayMusic("ui", (int)1);
+        AudioManager.ins.PlayMusic("ui", 1);
         yield return new WaitForSeconds(0.3f);
         // Disables the icons first so no dance can be picked once all are done.
         for (int i = 0; i < icon.Length; i++)
@@ -230,12 +230,12 @@ public class Lv10_GM_MuaBale : MonoBehaviour
     {
         for (int i = 0; i < ban_nv.Length; i++)
         {
-            AudioManager.ins.PlayMusic("ui", (int)1);
+            AudioManager.ins.PlayMusic("ui", 1);
             iTween.MoveTo(ban_nv[i], iTween.Hash("position", trans_ban_nv[i].position, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce));
             yield return new WaitForSeconds(0.4f);
         }
         yield return new WaitForSeconds(0.5f);
-        AudioManager.ins.PlayMusic("ui", (int)1);
+        AudioManager.ins.PlayMusic("ui", 1);
         iTween.MoveTo(chup_anh, iTween.Hash("position", trans_chup_anh.position, "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce));
         // Leaves time for the photo animation before the level counts as complete.
         yield return new WaitForSeconds(5.3f);
@@ -260,7 +260,7 @@ public class Lv10_GM_MuaBale : MonoBehaviour
 
     IEnumerator _hideDialog()
     {
-        AudioManager.ins.PlayMusic("ui", (int)5);
+        AudioManager.ins.PlayMusic("ui", 5);
         // num only advances after the dialog has shrunk, 0.5 s later, so the item being hidden is
         // the one that was shown.
         iTween.ScaleTo(dialog, iTween.Hash("scale", new Vector3(0, 0, 0), "time", 0.5f, "easetype", iTween.EaseType.easeInOutBounce));

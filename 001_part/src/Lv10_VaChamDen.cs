@@ -33,7 +33,7 @@ public class Lv10_VaChamDen : MonoBehaviour
         showObj.SetActive(true);
         Destroy(col);
         GM_Particle.ins.showParticle(p, trans_particle_done);
-        AudioManager.ins.PlaySingle("effect", (int)1, false);
+        AudioManager.ins.PlaySingle("effect", 1, false);
         yield return new WaitForSeconds(0.4f);
         anh_sang.SetActive(true);
         yield return new WaitForSeconds(1.6f);

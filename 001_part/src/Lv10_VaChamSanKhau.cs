@@ -28,7 +28,7 @@ public class Lv10_VaChamSanKhau : MonoBehaviour
         showObj.SetActive(true);
         Destroy(col);
         GM_Particle.ins.showParticle(p, trans_particle_done);
-        AudioManager.ins.PlaySingle("effect", (int)0, false);
+        AudioManager.ins.PlaySingle("effect", 0, false);
 
         yield return new WaitForSeconds(2);
         // The tag picks the next step: curtain, then backdrop, then the left light.

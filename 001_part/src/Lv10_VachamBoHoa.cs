@@ -14,7 +14,7 @@ public class Lv10_VachamBoHoa : MonoBehaviour
             gameObject.GetComponent<Collider2D>().enabled = false;
             Destroy(col.gameObject);
             GM_Particle.ins.showParticle(5, transform);
-            AudioManager.ins.PlaySingle("done", (int)0, false);
+            AudioManager.ins.PlaySingle("done", 0, false);
             Lv10_GM_MuaBale.ins.DoneBoHoa();
         }
     }

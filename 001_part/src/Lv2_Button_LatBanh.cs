@@ -27,12 +27,12 @@ public class Lv2_Button_LatBanh : ButtonOver
         iTween.MoveTo(gameObject, iTween.Hash("y", 0.25f, "time", 0.4f, "easetype", iTween.EaseType.linear, "islocal", true));
         // RotateBy counts in full turns, so -1 on z turns the pancake once during its 0.4 s rise.
         iTween.RotateBy(gameObject, iTween.Hash("z", -1f, "time", 0.4f, "easetype", iTween.EaseType.linear, "islocal", true));
-        AudioManager.ins.PlayMusic("ui", (int)1);
+        AudioManager.ins.PlayMusic("ui", 1);
         // Half the rise time, so the pan goes back level while the pancake is still in the air.
         yield return new WaitForSeconds(0.2f);
         iTween.RotateTo(chao, iTween.Hash("rotation", new Vector3(0, 0, 0), "time", 0.2f, "easetype", iTween.EaseType.linear, "islocal", true));
         yield return new WaitForSeconds(0.2f);
-        AudioManager.ins.PlaySingle("done", (int)0, false);
+        AudioManager.ins.PlaySingle("done", 0, false);
         Lv2_NhanVat.ins.doneAction();
         // The sprite swaps to the flipped side only after the toss has finished.
         gameObject.GetComponent<SpriteRenderer>().sprite = sp_banh;

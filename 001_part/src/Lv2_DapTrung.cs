@@ -19,7 +19,7 @@ public class Lv2_DapTrung : MonoBehaviour
         long_do.SetActive(false);
         // Time 0 makes the reveal happen at once, not as a fade.
         iTween.ColorTo(showObj, iTween.Hash("a", 255, "time", 0));
-        AudioManager.ins.PlaySingle("done", (int)0, false);
+        AudioManager.ins.PlaySingle("done", 0, false);
         GM_Particle.ins.showParticle(0, transform);
 
         // Falls to y -5 in world space, not local, so it leaves the view before the next step

@@ -67,7 +67,7 @@ public class Lv2_VaChamBatBanh : MonoBehaviour {
 		// The prefab position is set before Instantiate, so the cracked egg appears at the in-bowl
 		// point.
 		prefab_Trung.transform .position = trans_qua_trung_trong_bat.position;
-		GameObject obj = (GameObject)Instantiate(prefab_Trung);
+		GameObject obj = Instantiate(prefab_Trung);
 		AudioManager.ins.PlayMusic("effect",1);
 		obj.GetComponent<Lv2_DapTrung>().showObj = long_do_trung;
 	}

@@ -27,7 +27,7 @@ public class Lv9_VaChamChaiToc : MonoBehaviour {
 			// Moving the loaded prefab before Instantiate places the clone 0.764 units left of the
 			// entering object, so an object at x 1.0 gives a clone at x 0.236.
 			toc_roi.transform.position = new Vector3(pos_toc.x - 0.764f, pos_toc.y, pos_toc.z);
-			GameObject go = Instantiate(toc_roi) as GameObject;
+			GameObject go = Instantiate(toc_roi);
 			Destroy(go, 1.5f);
 			_checkDone(col.gameObject);
         }

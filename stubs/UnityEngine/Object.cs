@@ -44,7 +44,6 @@ namespace UnityEngine
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Host.Clone(original); }
-		public static Object Instantiate(Object original) { return Host.Clone(original); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			T copy = Instantiate(original);
