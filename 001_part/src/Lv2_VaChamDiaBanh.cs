@@ -61,7 +61,7 @@ public class Lv2_VaChamDiaBanh : MonoBehaviour
 			// shown in its place.
 			col.gameObject.SetActive(false);
 			col.gameObject.transform.position = trans_banh_tren_chao.position;
-			GM_Particle.ins.showParticle(0, base.transform);
+			GM_Particle.ins.showParticle(0, transform);
 			Lv2_NhanVat.ins.doneAction();
 			// num must stay below mieng_banh.Length; only the first two arrivals are expected, the
 			// first restarting the cake and the second turning off the stove fire and steam.
@@ -111,7 +111,7 @@ public class Lv2_VaChamDiaBanh : MonoBehaviour
 		Lv2_NhanVat.ins.doneAction();
 		phu_gia_done[k].SetActive(true);
 		phu_gia_canvas[k].gameObject.SetActive(false);
-		GM_Particle.ins.showParticle(0, base.transform);
+		GM_Particle.ins.showParticle(0, transform);
 		particle_pg[k].SetActive(false);
 		iTween.RotateTo(col.gameObject, iTween.Hash("rotation", new Vector3(0f, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo(col.gameObject, iTween.Hash("position", trans_origin[k].position, "time", 0.5f, "easetype", iTween.EaseType.linear));

@@ -77,7 +77,7 @@ public class Lv2_VaChamDoBot : MonoBehaviour
 		iTween.ColorTo(hon_hop_move, iTween.Hash("a", 0f, "time", 3f));
 		yield return new WaitForSeconds(3f);
 		AudioManager.ins.PlaySingle("done", 0);
-		GM_Particle.ins.showParticle(0, base.transform);
+		GM_Particle.ins.showParticle(0, transform);
 		particle_rot.SetActive(false);
 		iTween.RotateTo(col.gameObject, iTween.Hash("rotation", new Vector3(0f, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.linear));
 		iTween.MoveTo(col.gameObject, iTween.Hash("position", trans_origin.position, "time", 0.5f, "easetype", iTween.EaseType.linear));

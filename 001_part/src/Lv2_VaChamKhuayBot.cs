@@ -46,7 +46,7 @@ public class Lv2_VaChamKhuayBot : MonoBehaviour
 		yield return new WaitForSeconds(3.5f);
 		AudioManager.ins.StopSingle("effect", 2);
 		AudioManager.ins.PlayMusic("done", 0);
-		GM_Particle.ins.showParticle(0, base.transform);
+		GM_Particle.ins.showParticle(0, transform);
 		col.GetComponent<Renderer>().sortingOrder = 100;
 		particle_bot.SetActive(false);
 		hon_hop_done.GetComponent<Animator>().enabled = false;

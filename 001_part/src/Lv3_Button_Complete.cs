@@ -6,6 +6,6 @@ public class Lv3_Button_Complete : ButtonOver
 	public override void Click()
 	{
 		GM_Complete_Level.ins.Complete();
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

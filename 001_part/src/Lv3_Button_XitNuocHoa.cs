@@ -52,7 +52,7 @@ public class Lv3_Button_XitNuocHoa : MonoBehaviour
 	private IEnumerator _XitNuocHoa()
 	{
 		isAction = true;
-		binh_nuoc_hoa.transform.position = base.gameObject.transform.position;
+		binh_nuoc_hoa.transform.position = transform.position;
 		AudioManager.ins.PlayMusic("ui", 1);
 		iTween.MoveTo(objUI, iTween.Hash("x", 204f, "time", 0.3f, "easetype", iTween.EaseType.linear, "islocal", true));
 		yield return new WaitForSeconds(0.3f);
