@@ -65,7 +65,7 @@ public class Lv1_VaChamSuaTam : MonoBehaviour {
 
         yield return new WaitForSeconds(0.5f);
 
-        // The lid must be reactivated before it tweens back, because it was hidden at line 409.
+        // The lid must be reactivated before it tweens back, because it was hidden after it moved off.
         nap_sua_tam.SetActive(true);
         yield return new WaitForSeconds(0.1f);
         AudioManager.ins.PlayMusic("ui", 1);

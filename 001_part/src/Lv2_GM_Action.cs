@@ -85,7 +85,7 @@ public class Lv2_GM_Action : MonoBehaviour
 	}
 
 	public void actionDoBotRaChao(){
-		StartCoroutine(_DoBotRaBat());
+		StartCoroutine(_DoBotRaChao());
 	}
 
 	public void actionKeoBanhRaDia(){
@@ -154,7 +154,7 @@ public class Lv2_GM_Action : MonoBehaviour
 		helpKhuayBot.SetActive(true);
 	}
 
-	IEnumerator _DoBotRaBat(){
+	IEnumerator _DoBotRaChao(){
 		iTween.MoveTo(bat_banh, iTween.Hash("position", trans_bat_banh_origin.position, "time", 0.5f, "easetype", iTween.EaseType.linear));
 		AudioManager.ins.PlayMusic("ui",1);
 		yield return new WaitForSeconds(0.5f);

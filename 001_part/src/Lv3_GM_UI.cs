@@ -56,12 +56,12 @@ public class Lv3_GM_UI : MonoBehaviour {
 		StartCoroutine (_nvCuoi());
 		for (int i = 0; i < gmItem[t].item.Length; i++) {
 			gmItem[t].item[i].SetActive (false);
-			if (t == 2) {
+			if (t == (int)LV3_TYPE.GIAY) {
 				gmItem [4].item [i].SetActive (false);
 			}
 		}
 		cur_Item.SetActive (true);
-		if (t == 2) {
+		if (t == (int)LV3_TYPE.GIAY) {
 			gmItem [4].item [stt].SetActive (true);
 		}
 		particle [t].transform.position = gmItem [t].transform.position;

@@ -12,7 +12,7 @@ public class Lv4_ButViet : ButtonOver {
 	public Transform[] trans_move;
 	int num;
 	bool isActive;
-	float time = 0.013f;
+	float fill_step = 0.013f;
 	float cur_time = 1.5f;
 
 	void Start () {
@@ -34,7 +34,7 @@ public class Lv4_ButViet : ButtonOver {
 	void FixedUpdate(){
 		if (isActive) {
 			if (cur_image [num].fillAmount < 1) {
-				cur_image [num].fillAmount += time;
+				cur_image [num].fillAmount += fill_step;
 			} else {
 				isActive = false;
 			}

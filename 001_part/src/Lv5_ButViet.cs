@@ -20,7 +20,7 @@ public class Lv5_ButViet : ButtonOver
     /// Fill step per FixedUpdate. At the default 0.02s step, 1/0.013 is about 77 steps, roughly
     /// 1.54s, close to cur_time.
     /// </summary>
-    float time = 0.013f;
+    float fill_step = 0.013f;
     float cur_time = 1.5f;
     // Use this for initialization
     void Start()
@@ -49,7 +49,7 @@ public class Lv5_ButViet : ButtonOver
 			// Filling stops once fillAmount reaches 1, which ends the reveal of this stroke.
 			if (cur_image[num].fillAmount < 1f)
 	        {
-	            cur_image[num].fillAmount += time;
+	            cur_image[num].fillAmount += fill_step;
 	        }
 	        else
 	        {

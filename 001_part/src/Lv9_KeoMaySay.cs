@@ -20,9 +20,9 @@ public class Lv9_KeoMaySay : CanHold {
 		icon.transform.localScale = new Vector3(1,1,1);
 		anim.Stop();
 		icon.SetActive(false);
-        Color colot = ren.material.color;
-        colot.a = 255f;
-        ren.material.color = colot;
+        Color color = ren.material.color;
+        color.a = 255f;
+        ren.material.color = color;
     }
     public override void Moving () {
     }
@@ -31,9 +31,9 @@ public class Lv9_KeoMaySay : CanHold {
 		helpAction.SetActive(false);
 		icon.SetActive(true);
 
-        Color colot = ren.material.color;
-        colot.a = 1f;
-        ren.material.color = colot;
+        Color color = ren.material.color;
+        color.a = 1f;
+        ren.material.color = color;
 	}
     public override void FinishHold () {
 		col.SetActive(false);

@@ -23,9 +23,9 @@ public class Lv9_KeoVoiNuoc : CanHold {
 		anim.Stop();
 		icon.SetActive(false);
 
-        Color colot = ren.material.color;
-        colot.a = 255f;
-        ren.material.color = colot;
+        Color color = ren.material.color;
+        color.a = 255f;
+        ren.material.color = color;
     }
     public override void Moving () {
     }
@@ -34,9 +34,9 @@ public class Lv9_KeoVoiNuoc : CanHold {
 		helpAction.SetActive(true);
 		icon.SetActive(true);
 
-        Color colot = ren.material.color;
-        colot.a = 1f;
-        ren.material.color = colot;
+        Color color = ren.material.color;
+        color.a = 1f;
+        ren.material.color = color;
 	}
     public override void FinishHold () {
 		col.SetActive(false);

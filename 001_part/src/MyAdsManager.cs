@@ -23,7 +23,7 @@ public class MyAdsManager : MonoBehaviour {
 	public static string sceneToLoad;
 	static bool created;
 	private static string BANNERID="YOUR_BANNER_AD_UNIT_ID";
-	private static string INTERSTITITALID="YOUR_INTERSTITIAL_AD_UNIT_ID";
+	private static string INTERSTITIALID="YOUR_INTERSTITIAL_AD_UNIT_ID";
 
 	public static string myURL="market://search?q=pub:veltenor+Studio";
 	public static void ShowMoreGame(){
@@ -44,10 +44,10 @@ public class MyAdsManager : MonoBehaviour {
 		// Load the banner with the request.
 		bannerView.LoadAd(request);
 
-		interstitial = new InterstitialAd(INTERSTITITALID);
-		interstitial.OnAdClosed += new EventHandler<EventArgs> (HandleInterstitialClosed);
-		AdRequest request2 = new AdRequest.Builder().Build();
-		interstitial.LoadAd(request2);
+		interstitial = new InterstitialAd(INTERSTITIALID);
+		interstitial.OnAdClosed += HandleInterstitialClosed;
+		AdRequest interstitialRequest = new AdRequest.Builder().Build();
+		interstitial.LoadAd(interstitialRequest);
 
 	}
 
@@ -83,7 +83,7 @@ public class MyAdsManager : MonoBehaviour {
 		}
 		// The ad shows only while GetNumAdsShow is below four and the current interstitial has
 		// finished loading.
-		if (MyAdsManager.numAdsShow < 4) {
+		if (numAdsShow < 4) {
 			if (interstitial.IsLoaded ()) {
 				interstitial.Show ();
 				numAdsShow++;
@@ -93,10 +93,10 @@ public class MyAdsManager : MonoBehaviour {
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
 		interstitial.Destroy();
-		interstitial = new InterstitialAd(INTERSTITITALID);
-		interstitial.OnAdClosed += new EventHandler<EventArgs> (HandleInterstitialClosed);
-		AdRequest request2 = new AdRequest.Builder().Build();
-		interstitial.LoadAd(request2);
+		interstitial = new InterstitialAd(INTERSTITIALID);
+		interstitial.OnAdClosed += HandleInterstitialClosed;
+		AdRequest interstitialRequest = new AdRequest.Builder().Build();
+		interstitial.LoadAd(interstitialRequest);
 		Debug.Log ("close called");
 	}
 
